@@ -1,4 +1,12 @@
 using System;
+using System.Collections.Generic;
+using lib.enums;
+using lib.generalizedStability.basic;
+using lib.metOcean;
+using lib.metOcean.current;
+using lib.metOcean.wave;
+using lib.pipe;
+using lib.soil;
 using Microsoft.Office.Interop.Excel;
 using PiXl.ControlIO;
 
@@ -15,6 +23,17 @@ namespace Example
             DropDown soil = ComboBox.FindDropDown(workbook, "SoilType");
             ComboBox.SetDropDown(soil, "Sand");
             Console.WriteLine($"PiXl: drop-down {soil.Name} shows '{ComboBox.ReadDropDown(soil)}'");
+
+            // lib: required submerged weight of a made-up pipe on sand for one design condition.
+            var pipe = new PipeData(0.5, 0.02, 7850, 1100, 0.7, 12.2, new List<double> { 0.005 },
+                new List<double> { 950 }, 0.05, 3040, 0, 0, 1025, 1025, InitialCondition.Waterfilled);
+            var dc = new DesignConditionSet(
+                new CurrentData(new List<CurrentDataSingleDir> { new CurrentDataSingleDir(0, 0.5, 3, 1e-5, 0) }),
+                new WaveData(new List<WaveDataSingleDir> { new WaveDataSingleDir(3, 10, 0, 90, 50, 4, 3.3, 3) }),
+                Rpv.Rpv10, Rpv.Rpv100);
+            var required = MaxWsMultiDirGenStab.ComplementaryDesignConditions(dc, dc, pipe, Soils.SandItems[0],
+                SoilType.Sand, 0.5, true).CriticalCombination.CriticalDirection.WsRequiredCrit.SubmergedWeightRequired;
+            Console.WriteLine($"lib: required submerged weight {required:F2} kg/m");
         }
     }
 }

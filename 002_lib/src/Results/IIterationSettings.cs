@@ -1,5 +1,10 @@
 using lib.Interfaces;
 using lib.enums;
+using lib.generalizedStability.basic;
+using lib.generalizedStability.basic.SubmergedWeightCalculators;
+using lib.generalizedStability.IterationCrossSection;
+using lib.metOcean.current;
+using lib.metOcean.wave;
 
 namespace lib.Results;
 
@@ -23,4 +28,23 @@ public interface IIterationSettings {
 	/// </summary>
 	ICrossSection Ws(double param);
 	SolverMethod Method { get; }
+
+	/// <summary>
+	/// Names what is iterated: the settings' type.
+	/// </summary>
+	string JobCase => GetType().Name;
+
+	/// <summary>
+	/// Builds the trial section for parameter and sets its submerged weight against the
+	/// generalized-stability weight it requires in the given direction.
+	/// </summary>
+	IterationError Iterate(double parameter, double fluidDensityExternal, SoilConstantsMultiDir soil, SoilType soilType,
+		double lateralDisplacementRatio, bool blCorrection, CurrentDataSingleDir cd, WaveDataSingleDir wd) {
+		var section = Ws(parameter);
+		var calculator = WsRequiredBuilderGenStab.Build(section.OuterDiameter, fluidDensityExternal, soil.Soil, soilType,
+			lateralDisplacementRatio);
+		return new IterationError(section,
+			new MaxWsSingleDirGenStab(calculator, section.OuterDiameter, blCorrection)
+				.SubmergedWeightRequiredSingleDirection(cd, wd));
+	}
 }

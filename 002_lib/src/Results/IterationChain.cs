@@ -1,6 +1,7 @@
 namespace lib.Results
 {
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -22,6 +23,14 @@ namespace lib.Results
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IterationChain(List<IterationStep> iterationResults, bool converged)
         {
+            _iterations = iterationResults;
+            _converged = converged;
+            _nsteps = iterationResults.Count;
+            // The converged step is the trial closest to the required weight.
+            _convergedStep = converged
+                ? iterationResults.MinBy(x => System.Math.Abs(x.WsCalculated - x.WsRequired))
+                : null;
+            _submergedWeight = _convergedStep?.WsCalculated ?? double.NaN;
         }
 
         public bool Converged
@@ -29,7 +38,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return _converged;
             }
         }
 
@@ -38,7 +47,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _nsteps;
             }
         }
 
@@ -47,7 +56,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _submergedWeight;
             }
         }
 
@@ -56,7 +65,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _iterations;
             }
         }
 
@@ -65,7 +74,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _convergedStep;
             }
         }
     }

@@ -20,6 +20,12 @@ namespace lib.Results
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IterationResultsComplementaryDcs(IterationResultsSingleDc combinationA, IterationResultsSingleDc combinationB)
         {
+            _combinationA = combinationA;
+            _combinationB = combinationB;
+            var aGoverns = IterationResultsSingleDc.Governing(new[] { combinationA.CriticalDirection, combinationB.CriticalDirection })
+                           == combinationA.CriticalDirection;
+            _criticalCombination = aGoverns ? combinationA : combinationB;
+            _lessCriticalCombination = aGoverns ? combinationB : combinationA;
         }
 
         public IterationResultsSingleDc CombinationA
@@ -27,7 +33,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _combinationA;
             }
         }
 
@@ -36,7 +42,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _combinationB;
             }
         }
 
@@ -45,7 +51,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _criticalCombination;
             }
         }
 
@@ -54,14 +60,15 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _lessCriticalCombination;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MultiDirResultsComplementaryDcs ToMultiDirResultsComplementaryDcs()
         {
-            return null;
+            return new MultiDirResultsComplementaryDcs(_combinationA.ToMultiDirResultsSingleDc(),
+                _combinationB.ToMultiDirResultsSingleDc());
         }
     }
 }

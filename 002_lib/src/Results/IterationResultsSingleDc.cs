@@ -1,6 +1,7 @@
 namespace lib.Results
 {
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using lib.metOcean;
 
@@ -20,6 +21,33 @@ namespace lib.Results
             List<IterationChain> perDirection,
             DesignConditionSet dcs)
         {
+            _perDirection = perDirection;
+            _dcs = dcs;
+            _criticalDirection = Governing(perDirection);
+            _criticalDirectionIndex = perDirection.IndexOf(_criticalDirection);
+        }
+
+        /// <summary>
+        /// For every direction, the governing chain of the design condition sets in the collection;
+        /// iterationLimit is the number of sets it holds.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IterationResultsSingleDc(IterationChainCollection dcResult, int iterationLimit)
+            : this(Enumerable.Range(0, dcResult[0].Length).Select(i => Governing(dcResult.Select(c => c[i]))).ToList(),
+                null)
+        {
+            IterationLimit = iterationLimit;
+        }
+
+        public int IterationLimit { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// The chain that needs the largest parameter; a chain that did not converge governs.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static IterationChain Governing(IEnumerable<IterationChain> chains)
+        {
+            return chains.MaxBy(c => c.Converged ? c.ConvergedStep.Param : double.PositiveInfinity);
         }
 
         public List<IterationChain> PerDirection
@@ -27,7 +55,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _perDirection;
             }
         }
 
@@ -36,7 +64,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _dcs;
             }
         }
 
@@ -45,7 +73,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _criticalDirection;
             }
         }
 
@@ -54,14 +82,16 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _criticalDirectionIndex;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MultiDirResultsSingleDc ToMultiDirResultsSingleDc()
         {
-            return null;
+            // A chain that did not converge gives the results of its last trial.
+            return new MultiDirResultsSingleDc(
+                _perDirection.Select(c => (c.ConvergedStep ?? c.Iterations.Last()).StabilityResults).ToList(), _dcs);
         }
     }
 }

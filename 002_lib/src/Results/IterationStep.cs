@@ -2,6 +2,7 @@ namespace lib.Results
 {
     using System.Runtime.CompilerServices;
     using lib.Interfaces;
+    using lib.generalizedStability.IterationCrossSection;
 
     /// <summary>
     /// One trial in a sizing sequence. It records the guessed cross-section, the parameter that
@@ -27,6 +28,21 @@ namespace lib.Results
             double param,
             int step)
         {
+            _stabilityResults = stabilityResults;
+            _xSectionGuess = xSectionGuess;
+            _param = param;
+            _step = step;
+            _wsCalculated = xSectionGuess.SubmergedWeight;
+            _wsRequired = stabilityResults.WsRequiredCrit.SubmergedWeightRequired;
+        }
+
+        /// <summary>
+        /// The step of one evaluation recorded by the solver.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IterationStep(Cost step)
+            : this(step.Error.StabilityResults, step.Error.XSection, step.IterationParam, step.Step)
+        {
         }
 
         public int Step
@@ -34,7 +50,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _step;
             }
         }
 
@@ -43,7 +59,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _stabilityResults;
             }
         }
 
@@ -52,7 +68,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _xSectionGuess;
             }
         }
 
@@ -61,7 +77,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _wsCalculated;
             }
         }
 
@@ -70,7 +86,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _wsRequired;
             }
         }
 
@@ -79,7 +95,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _param;
             }
         }
     }

@@ -14,11 +14,24 @@ namespace lib.Results
         private readonly MultiDirResultsSingleDc _lessCriticalCombination;
 
         /// <summary>
-        /// Only A and B are passed in, so the critical and less critical fields can only be set
-        /// from these two.
+        /// The critical combination is the one whose critical direction requires the larger
+        /// submerged weight; A wins a tie.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MultiDirResultsComplementaryDcs(MultiDirResultsSingleDc combinationA, MultiDirResultsSingleDc combinationB)
+        {
+            _combinationA = combinationA;
+            _combinationB = combinationB;
+            var bGoverns = combinationB.CriticalDirection.WsRequiredCrit.SubmergedWeightRequired >
+                           combinationA.CriticalDirection.WsRequiredCrit.SubmergedWeightRequired;
+            _criticalCombination = bGoverns ? combinationB : combinationA;
+            _lessCriticalCombination = bGoverns ? combinationA : combinationB;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MultiDirResultsComplementaryDcs(SingleDirResults[] resultsDc1, SingleDirResults[] resultsDc2)
+            : this(new MultiDirResultsSingleDc(enums.JobCases.Complementary, resultsDc1),
+                new MultiDirResultsSingleDc(enums.JobCases.Complementary, resultsDc2))
         {
         }
 
@@ -27,7 +40,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _combinationA;
             }
         }
 
@@ -36,7 +49,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _combinationB;
             }
         }
 
@@ -45,7 +58,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _criticalCombination;
             }
         }
 
@@ -54,7 +67,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _lessCriticalCombination;
             }
         }
     }

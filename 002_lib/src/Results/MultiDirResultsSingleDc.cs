@@ -50,11 +50,24 @@ namespace lib.Results
             // WsMaxPerDirection.
             _wsMaxPerDirection = wsMaxPerDirection;
 
-            // The critical direction is the first entry of the list as given, and null when the
-            // list is empty.
-            _criticalDirection = wsMaxPerDirection.FirstOrDefault(x=> true);
+            // The critical direction is the one requiring the largest submerged weight, and null
+            // when the list is empty.
+            _criticalDirection = wsMaxPerDirection.MaxBy(x => x.WsRequiredCrit.SubmergedWeightRequired);
+            _criticalDirectionIndex = wsMaxPerDirection.IndexOf(_criticalDirection);
 
             _dcs = dcs;
         }
+
+        /// <summary>
+        /// Results of every direction, in direction order, without their design condition set.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MultiDirResultsSingleDc(enums.JobCases jobCase, SingleDirResults[] resultsMultiDirs)
+            : this(resultsMultiDirs.ToList(), null)
+        {
+            JobCase = jobCase;
+        }
+
+        public enums.JobCases JobCase { [MethodImpl(MethodImplOptions.NoInlining)] get; }
     }
 }

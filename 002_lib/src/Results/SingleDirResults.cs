@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using lib.metOcean.current;
+using lib.metOcean.wave;
 
 namespace lib.Results
 {
@@ -51,5 +54,18 @@ namespace lib.Results
             _ucCrit = ucCrit;
             _ucMax = ucMax;
         }
+
+        /// <summary>
+        /// One result per load case of the direction; the critical one requires the largest
+        /// submerged weight. UcCrit and UcMax are the current velocity of the direction.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SingleDirResults(CurrentDataSingleDir cd, WaveDataSingleDir waveData, WsResults[] results)
+            : this(results.ToList(), results.MaxBy(r => r.SubmergedWeightRequired), cd.Velocity, cd.Velocity)
+        {
+            WaveData = waveData;
+        }
+
+        public WaveDataSingleDir WaveData { [MethodImpl(MethodImplOptions.NoInlining)] get; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Mathf = MathNet.Numerics.Constants;
 using lib.enums;
 using lib.Interfaces;
 
@@ -284,17 +285,14 @@ namespace lib.pipe
         
 
         /// <summary>
-        /// Calls Last() on the custom layer sequence, so an empty thickness list throws
-        /// InvalidOperationException.
+        /// Steel outer diameter plus every custom layer, the concrete and the given marine growth
+        /// thickness, each on both sides. An empty custom layer list adds nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double CalculateOuterDiameter(double marineGrowthWt)
         {
-            // The result is the last entry of this sequence plus the concrete thickness and twice
-            // the argument.
-            return
-                CustomLayerThickness.Select((t, i) => SteelInnerDiameter + 2 * SteelWallThickness + 2 * t * i)
-                    .Last() + ConcreteLayerThickness + 2 * marineGrowthWt;
+            return SteelInnerDiameter + 2 * SteelWallThickness + 2 * CustomLayerThickness.Sum()
+                   + 2 * ConcreteLayerThickness + 2 * marineGrowthWt;
         }
 
         /// <summary>
@@ -374,8 +372,8 @@ namespace lib.pipe
         {
             return 1000 * Mathf.PiOver4 *(
                 ( OuterDiameter - 2 * marineGrowthWt ) * (  OuterDiameter - 2 * marineGrowthWt)
-                - (SteelInnerDiameter + 2 * SteelWallThickness *( SteelInnerDiameter + 2 * SteelWallThickness)
-                    ) );
+                - (SteelInnerDiameter + 2 * SteelWallThickness) * (SteelInnerDiameter + 2 * SteelWallThickness)
+                    );
         }
         
         /// <summary>
@@ -406,21 +404,21 @@ namespace lib.pipe
         }
 
         /// <summary>
-        /// The result depends on the initial condition: Sagbend uses the external density and Other
-        /// uses the internal density.
+        /// The result depends on the initial condition: Waterfilled uses the external density and
+        /// Default uses the internal density.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double SubmergedWeightWaterFilled()
         {
             switch (InitialCondition)
             {
-                case InitialCondition.Sagbend:
+                case InitialCondition.Waterfilled:
                     return (
                                1000 - FluidDensityExternal
                            ) *
                            Mathf.PiOver4 * OuterDiameterClean * OuterDiameterClean;
                     
-                case InitialCondition.Other:
+                case InitialCondition.Default:
                     return (
                                1000 - FluidDensityInternal
                            ) *

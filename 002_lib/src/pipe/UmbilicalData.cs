@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using Mathf = MathNet.Numerics.Constants;
 using lib.Interfaces;
 
 // ReSharper disable IdentifierTypo
@@ -103,10 +104,10 @@ namespace lib.pipe
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UmbilicalData DeepCopyWithNewSubmergedWeight(double newSubmergedWeight)
         {
-            // The clean diameter is D' = √(4W / (π/4 · (1000 − ρext)) + D²). When the term under
+            // The clean diameter is D' = √(W / (π/4 · (1000 − ρext)) + D²). When the term under
             // the root is negative, Math.Sqrt returns NaN.
             return new UmbilicalData(
-                Math.Sqrt(4 * newSubmergedWeight / (Mathf.PiOver4 * (1000 - FluidDensityExternal)) 
+                Math.Sqrt(newSubmergedWeight / (Mathf.PiOver4 * (1000 - FluidDensityExternal)) 
                           + OuterDiameterClean * OuterDiameterClean), UmbilicalDensity, 
                 MarineGrowthLayerThickness, MarineGrowthDensity, FluidDensityExternal);
         }
@@ -162,6 +163,15 @@ namespace lib.pipe
         {
             return OuterDiameterClean * OuterDiameterClean * (UmbilicalDensity - FluidDensityExternal) *
                    Mathf.PiOver4;
+        }
+
+        /// <summary>
+        /// An umbilical holds no fluid, so its water-filled weight is its submerged weight.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public double SubmergedWeightWaterFilled()
+        {
+            return SubmergedWeight;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Mathf = MathNet.Numerics.Constants;
 using lib.absoluteStability.basic;
 using lib.enums;
 using lib.metOcean.current;
@@ -48,7 +49,7 @@ namespace lib.plots
                 {
                     return OnBottomStability.MinSlopesOnBottom(
                             wsRequiredCalculator,
-                            wd.Ab.PeakPeriod,
+                            wd.TpInput,
                             localPipe.OuterDiameter,
                             kCrit,
                             mCrit,

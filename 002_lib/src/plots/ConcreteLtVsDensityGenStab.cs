@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Mathf = MathNet.Numerics.Constants;
 using lib.enums;
 using lib.generalizedStability.basic;
 using lib.metOcean.current;
@@ -42,8 +43,8 @@ namespace lib.plots
             for (var j = 0; j < rhoWu.Count; j++)
             {
                 // Tr and Tw both take the same peak period, so the two values are always equal.
-                double tu = wd.Tu.PeakPeriod; // wave period taken as Tr for current analysis
-                double tau = wd.Tu.PeakPeriod; // wave period taken as Tw for current analysis
+                double tu = wd.TpInput; // wave period taken as Tr for current analysis
+                double tau = wd.TpInput; // wave period taken as Tw for current analysis
                 
                 output[j + 1, 0] = rhoWu[j];
                 var outerDiameter = pipe.OuterDiameter;

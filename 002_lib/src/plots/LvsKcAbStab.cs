@@ -32,18 +32,18 @@ namespace lib.plots
             var kList = InputsForPlotting.K(kCrit);
             // Each curve builds its own calculator from the same inputs.
             var lLow = Lsingle(IWsRequiredCalculatorAbStab.Make(soilType,
-                crossSection, soil, gammaSc), wd.Ab.PeakPeriod, crossSection.OuterDiameter,
+                crossSection, soil, gammaSc), wd.TpInput, crossSection.OuterDiameter,
                 kList, 0.9 * mCrit, crossSection.FluidDensityExternal);
             var l = Lsingle(
                 IWsRequiredCalculatorAbStab.Make(soilType,
                     crossSection, soil, gammaSc),
-                wd.Ab.PeakPeriod,
+                wd.TpInput,
                 crossSection.OuterDiameter,
                 kList,
                 mCrit,
                 crossSection.FluidDensityExternal);
             var lHigh = Lsingle(IWsRequiredCalculatorAbStab.Make(soilType,
-                crossSection, soil, gammaSc), wd.Ab.PeakPeriod,
+                crossSection, soil, gammaSc), wd.TpInput,
                 crossSection.OuterDiameter,
                 kList, 1.1 * mCrit, crossSection.FluidDensityExternal);
 

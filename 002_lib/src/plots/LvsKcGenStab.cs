@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using lib.generalizedStability.basic;
 using lib.Interfaces;
 using lib.metOcean.wave;
-using lib.metOcean.wave.spectrum;
 using lib.soil;
 
 namespace lib.plots
@@ -30,17 +29,17 @@ namespace lib.plots
                 IWsRequiredCalculatorGenStab.Make(
                     soilType, crossSection, soil, crossSection.SubmergedWeightWaterFilled()),
                 crossSection.OuterDiameter,
-                kList, 0.9 * mCrit, crossSection.FluidDensityExternal, wd.Tu.PeakPeriod, wd.Tu.PeakPeriod);
+                kList, 0.9 * mCrit, crossSection.FluidDensityExternal, wd.TpInput, wd.TpInput);
             var l = Lsingle(
                 IWsRequiredCalculatorGenStab.Make(
                     soilType, crossSection, soil, crossSection.SubmergedWeightWaterFilled()),
                 crossSection.OuterDiameter,
-                kList, mCrit, crossSection.FluidDensityExternal, wd.Tu.PeakPeriod, wd.Tu.PeakPeriod);
+                kList, mCrit, crossSection.FluidDensityExternal, wd.TpInput, wd.TpInput);
             var lHigh = Lsingle(
                 IWsRequiredCalculatorGenStab.Make(
                     soilType, crossSection, soil, crossSection.SubmergedWeightWaterFilled()),
                 crossSection.OuterDiameter,
-                kList, 1.1 * mCrit, crossSection.FluidDensityExternal, wd.Tu.PeakPeriod, wd.Tu.PeakPeriod);
+                kList, 1.1 * mCrit, crossSection.FluidDensityExternal, wd.TpInput, wd.TpInput);
             var lvsKc = new LvsKcTable(kList, lLow, l, lHigh);
 
             return lvsKc.Table;

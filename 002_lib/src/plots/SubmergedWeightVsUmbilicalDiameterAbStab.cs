@@ -49,7 +49,7 @@ namespace lib.plots
                 {
                     return OnBottomStability.MinSlopesOnBottom(
                             wsRequiredCalculator,
-                            wd.Ab.PeakPeriod,
+                            wd.TpInput,
                             localUmb.OuterDiameter,
                             kCrit,
                             mCrit,

@@ -31,8 +31,8 @@ namespace lib.plots
 
             // Both periods are taken once from Tu, outside the loop, and are the same for every
             // row.
-            double tu = wd.Tu.PeakPeriod; // wave period taken as Tr for current analysis
-            double tau = wd.Tu.PeakPeriod; // wave period taken as Tw for current analysis
+            double tu = wd.TpInput; // wave period taken as Tr for current analysis
+            double tau = wd.TpInput; // wave period taken as Tw for current analysis
 
 
             for (int j = 0; j < subWt.Count; j++)

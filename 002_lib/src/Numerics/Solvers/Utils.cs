@@ -16,12 +16,12 @@ namespace lib.Numerics.Solvers
         {
             var zcb = new List<(double xLower, double xHigher)>();
             var zcbEnum = ZeroCrossingBracketing.FindIntervalsWithin(
-                fxWs, iterationSettings.LowerSearchBound, iterationSettings.UpperSearchBound, subDiv);
+                fxWs, iterationSettings.LowerSearchBoundary, iterationSettings.UpperSearchBoundary, subDiv);
 
             foreach (var (xLower, xHigher) in zcbEnum)
             {
                 // The upper end is clamped to the configured bound.
-                zcb.Add((xLower, Math.Min(iterationSettings.UpperSearchBound,
+                zcb.Add((xLower, Math.Min(iterationSettings.UpperSearchBoundary,
                     xHigher)));
             }
 

@@ -27,8 +27,8 @@ namespace lib.absoluteStability.IterationCrossSection
             IIterationSettings iterationFunction)
         {
             var r1 = SolverMethods.GenericCrossSection(
-                cd: dcA.CurrentWaveData.CurrentData,
-                wd: dcA.CurrentWaveData.WaveData,
+                cd: dcA.Cd,
+                wd: dcA.Wd,
                 iterationFunction: iterationFunction,
                 soilConstants: soilConstants,
                 soil: soil,
@@ -36,8 +36,8 @@ namespace lib.absoluteStability.IterationCrossSection
                 blCorrection: blCorrection);
 
             var r2 = SolverMethods.GenericCrossSection(
-                cd: dcB.CurrentWaveData.CurrentData,
-                wd: dcB.CurrentWaveData.WaveData,
+                cd: dcB.Cd,
+                wd: dcB.Wd,
                 iterationFunction: iterationFunction,
                 soilConstants: soilConstants,
                 soil: soil,
@@ -47,8 +47,8 @@ namespace lib.absoluteStability.IterationCrossSection
             // Unlike the generalized form, each condition is kept as its own single-chain result,
             // not merged into a two-chain collection.
             return new IterationResultsComplementaryDcs(
-                resultDc1: new IterationResultsSingleDc(dcResult: new IterationChainCollection(r1), 1),
-                resultDc2: new IterationResultsSingleDc(dcResult: new IterationChainCollection(r2), 1)
+                combinationA: new IterationResultsSingleDc(dcResult: new IterationChainCollection(r1), 1),
+                combinationB: new IterationResultsSingleDc(dcResult: new IterationChainCollection(r2), 1)
             );
         }
 
@@ -62,8 +62,8 @@ namespace lib.absoluteStability.IterationCrossSection
             IIterationSettings iterationFunction)
         {
             var chain = SolverMethods.GenericCrossSection(
-                cd: dc.CurrentWaveData.CurrentData,
-                wd: dc.CurrentWaveData.WaveData,
+                cd: dc.Cd,
+                wd: dc.Wd,
                 iterationFunction: iterationFunction,
                 soilConstants: soil,
                 soil: soilType,

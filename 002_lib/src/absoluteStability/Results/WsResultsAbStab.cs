@@ -34,5 +34,17 @@ namespace lib.absoluteStability.Results
 
         /// <returns>Peak load in Z-direction</returns>
         public double FzPeak { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public WsResultsAbStab(double k, double m, double submergedWeightRequired, double cy, double cz,
+            double breakoutResistance, double initialPenetration, double fzPeak)
+            : base(k, m, submergedWeightRequired)
+        {
+            Cy = cy;
+            Cz = cz;
+            BreakoutResistance = breakoutResistance;
+            InitialPenetration = initialPenetration;
+            FzPeak = fzPeak;
+        }
     }
 }

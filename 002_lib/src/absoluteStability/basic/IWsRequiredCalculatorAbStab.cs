@@ -10,4 +10,7 @@ public interface IWsRequiredCalculatorAbStab {
 	double DragReductionFactor { get; }
 	double VerticalLoadReductionFactor { get; }
 	double InitialPenetration { get; }
+
+	static IWsRequiredCalculatorAbStab Make(enums.SoilType soilType, Interfaces.ICrossSection crossSection,
+		soil.SoilConstants soilConstants, double gammaSc) => throw new System.NotImplementedException();
 }

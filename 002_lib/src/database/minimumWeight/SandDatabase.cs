@@ -35,10 +35,10 @@ namespace lib.database.minimumWeight
             var xCoordinates = new List<double>
                 { 1.00, 2.10, 2.90, 3.45, 3.95, 4.5, 4.95, 5.5, 6.10, 6.8, 7.5, 8.35, 9.65 };
 
+            // The table holds eleven y lines, Y1 to Y11, so the axis has their eleven values.
             var yCoordinates = new List<double>
             {
-                0.003, 0.05, 0.10, 0.15, 0.2, 0.25, 0.3, 0.35, 0.4, 0.45, 0.5, 0.55, 0.6, 0.65, 0.7, 0.75, 0.8, 0.85,
-                0.9, 0.95, 1, 1.05, 1.1, 1.15, 1.2, 1.25, 1.3, 1.35, 1.4, 1.45, 1.5
+                0.003, 0.05, 0.10, 0.15, 0.2, 0.25, 0.3, 0.35, 0.4, 0.45, 0.5
             };
 
             var zValues = new[,]
@@ -139,10 +139,10 @@ namespace lib.database.minimumWeight
             var xCoordinates = new List<double>
                 { 1.00, 2.15, 2.95, 3.49, 3.89, 4.42, 4.80, 5.31, 5.88, 6.55, 7.24, 8.05, 9.38 };
 
+            // The table holds eleven y lines, Y1 to Y11, so the axis has their eleven values.
             var yCoordinates = new List<double>
             {
-                0.003, 0.05, 0.10, 0.15, 0.2, 0.25, 0.3, 0.35, 0.4, 0.45, 0.5, 0.55, 0.6, 0.65, 0.7, 0.75, 0.8, 0.85,
-                0.9, 0.95, 1, 1.05, 1.1, 1.15, 1.2, 1.25, 1.3, 1.35, 1.4, 1.45, 1.5
+                0.003, 0.05, 0.10, 0.15, 0.2, 0.25, 0.3, 0.35, 0.4, 0.45, 0.5
             };
 
             var zValues = new[,]

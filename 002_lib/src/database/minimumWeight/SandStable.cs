@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using lib.interpolators;
 using Newtonsoft.Json;
@@ -10,6 +11,13 @@ namespace lib.database.minimumWeight
     /// </summary>
     public class SandStable : TableInterpolatorFast
     {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SandStable(IReadOnlyList<double> xCoordinates, IReadOnlyList<double> yCoordinates, double[,] zValues,
+            bool serializable)
+            : base(xCoordinates, yCoordinates, zValues, serializable)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetC(double m, double k)
         {

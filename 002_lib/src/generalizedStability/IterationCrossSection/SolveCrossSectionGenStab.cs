@@ -32,8 +32,8 @@ namespace lib.generalizedStability.IterationCrossSection
             // Condition A is solved first. Its chain becomes the first entry of the collection, so
             // r1 and r2 must stay in this order.
             var r1 = SolverMethods.GenericCrossSection(
-                cd: dcA.CurrentWaveData.CurrentData,
-                wd: dcA.CurrentWaveData.WaveData,
+                cd: dcA.Cd,
+                wd: dcA.Wd,
                 iterationFunction: iterationFunc,
                 soil: soil,
                 soilType: soilType,
@@ -43,8 +43,8 @@ namespace lib.generalizedStability.IterationCrossSection
             );
 
             var r2 = SolverMethods.GenericCrossSection(
-                cd: dcB.CurrentWaveData.CurrentData,
-                wd: dcB.CurrentWaveData.WaveData,
+                cd: dcB.Cd,
+                wd: dcB.Wd,
                 iterationFunction: iterationFunc,
                 soil: soil,
                 soilType: soilType,
@@ -73,8 +73,8 @@ namespace lib.generalizedStability.IterationCrossSection
             IIterationSettings iteratorFunction)
         {
             var chainDc = SolverMethods.GenericCrossSection(
-                cd: dc.CurrentWaveData.CurrentData,
-                wd: dc.CurrentWaveData.WaveData,
+                cd: dc.Cd,
+                wd: dc.Wd,
                 iterationFunction: iteratorFunction,
                 soil: soil,
                 soilType: soilType,

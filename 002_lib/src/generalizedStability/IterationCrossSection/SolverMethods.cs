@@ -19,7 +19,31 @@ namespace lib.generalizedStability.IterationCrossSection
     public static class SolverMethods
     {
         /// <summary>
-        /// This is the public dispatch point, and it always goes to BrentsMethod.
+        /// One chain per direction of the design condition set, in direction order.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static IterationChain[] GenericCrossSection(
+            CurrentData cd,
+            WaveData wd,
+            IIterationSettings iterationFunction,
+            SoilConstants soil,
+            enums.SoilType soilType,
+            double fluidDensityExternal,
+            double lateralDisplacementRatio,
+            bool blCorrection)
+        {
+            var chains = new IterationChain[cd.NDir];
+            for (var i = 0; i < chains.Length; i++)
+            {
+                chains[i] = GenericCrossSection(cd.GetSingleDirCd(i), wd.GetSingleDirWd(i), iterationFunction, soil,
+                    soilType, fluidDensityExternal, lateralDisplacementRatio, blCorrection);
+            }
+
+            return chains;
+        }
+
+        /// <summary>
+        /// This is the public dispatch point: it goes to the method the settings name.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static IterationChain GenericCrossSection(
@@ -32,8 +56,11 @@ namespace lib.generalizedStability.IterationCrossSection
             double lateralDisplacementRatio,
             bool blCorrection)
         {
-            //Brent's cross-Section method as default.
-            var result = BrentsMethod(
+            //Brent's cross-Section method unless the settings ask for the secant method.
+            var result = iterationFunction.Method == enums.SolverMethod.Secant
+                ? SecantMethod(cd, wd, iterationFunction, soil, soilType, fluidDensityExternal,
+                    lateralDisplacementRatio, blCorrection)
+                : BrentsMethod(
                 cd: cd,
                 wd: wd,
                 iterationFunction: iterationFunction,
@@ -73,7 +100,7 @@ namespace lib.generalizedStability.IterationCrossSection
                     var costGuess = new Cost(
                         iterationParamGuess: paramGuess,
                         step: ++nStep,
-                        method: MethodType.Brent,
+                        method: enums.SolverMethod.Brent,
                         jobCase: iterationFunction.JobCase);
 
                     // A new SoilConstantsMultiDir is built from the same single-direction
@@ -93,7 +120,7 @@ namespace lib.generalizedStability.IterationCrossSection
                     // step is recorded for that guess.
                     costGuess.PopulateOutputParameters(
                         cDirT: cd.Direction,
-                        wDirT: wd.Direction,
+                        wDirT: wd.AngleVsNorth,
                         error: error,
                         iterationParam: paramGuess);
                     stepResults.Add(new IterationStep(step: costGuess));
@@ -102,8 +129,10 @@ namespace lib.generalizedStability.IterationCrossSection
                     // change between the thresholds for a bracketing method.
                     return error;
                 },
-                upperThresh: iterationFunction.InitialGuess.UpperThresh,
-                lowerThresh: iterationFunction.InitialGuess.LowerThresh
+                upperThresh: iterationFunction.UpperSearchBoundary,
+                lowerThresh: iterationFunction.LowerSearchBoundary,
+                steps: stepResults,
+                method: enums.SolverMethod.Brent
             );
         }
 
@@ -131,7 +160,7 @@ namespace lib.generalizedStability.IterationCrossSection
                     var costGuess = new Cost(
                         iterationParamGuess: paramGuess,
                         step: ++nStep,
-                        method: MethodType.Secant,
+                        method: enums.SolverMethod.Secant,
                         jobCase: iterationFunction.JobCase);
 
                     var error = iterationFunction.Iterate(
@@ -147,15 +176,17 @@ namespace lib.generalizedStability.IterationCrossSection
 
                     costGuess.PopulateOutputParameters(
                         cDirT: cd.Direction,
-                        wDirT: wd.Direction,
+                        wDirT: wd.AngleVsNorth,
                         error: error,
                         iterationParam: paramGuess);
                     stepResults.Add(new IterationStep(step: costGuess));
 
                     return error;
                 },
-                upperThresh: iterationFunction.InitialGuess.UpperThresh,
-                lowerThresh: iterationFunction.InitialGuess.LowerThresh
+                upperThresh: iterationFunction.UpperSearchBoundary,
+                lowerThresh: iterationFunction.LowerSearchBoundary,
+                steps: stepResults,
+                method: enums.SolverMethod.Secant
             );
         }
     }

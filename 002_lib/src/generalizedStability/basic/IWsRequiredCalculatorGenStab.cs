@@ -7,4 +7,7 @@ namespace lib.generalizedStability.basic;
 /// </summary>
 public interface IWsRequiredCalculatorGenStab {
 	WsResultsGenStab SubmergedWeightRequired(double uc, double uw, double tu, double tau);
+
+	static IWsRequiredCalculatorGenStab Make(enums.SoilType soilType, Interfaces.ICrossSection crossSection,
+		soil.SoilConstants soilConstants, double weight) => throw new System.NotImplementedException();
 }

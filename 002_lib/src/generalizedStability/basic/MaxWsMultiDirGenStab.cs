@@ -23,14 +23,14 @@ namespace lib.generalizedStability.basic
             DesignConditionSet dcs,
             Ds singleDirCalculator)
         {
-            // The result count follows DataSet.Length, while CurrentData and WaveData are indexed
+            // The result count follows Cd.NDir, while Cd and Wd are indexed
             // by the same i. They must hold at least that many entries.
-            var results = new SingleDirResults[dcs.CurrentWaveData.DataSet.Length];
+            var results = new SingleDirResults[dcs.Cd.NDir];
 
             for (int i = 0; i < results.Length; i++)
             {
                 results[i] = singleDirCalculator.SubmergedWeightRequiredSingleDirection(
-                    cd: dcs.CurrentWaveData.CurrentData[i], waveData: dcs.CurrentWaveData.WaveData[i]);
+                    cd: dcs.Cd.GetSingleDirCd(i), waveData: dcs.Wd.GetSingleDirWd(i));
             }
 
             // The result is always tagged JobCases.Single, whatever the calculator holds.
@@ -45,18 +45,18 @@ namespace lib.generalizedStability.basic
         {
             // Both arrays are sized from their own data set, but the loop runs on the length of A
             // alone. Condition B needs at least as many directions as A.
-            var resultsA = new SingleDirResults[dcA.CurrentWaveData.DataSet.Length];
-            var resultsB = new SingleDirResults[dcB.CurrentWaveData.DataSet.Length];
+            var resultsA = new SingleDirResults[dcA.Cd.NDir];
+            var resultsB = new SingleDirResults[dcB.Cd.NDir];
 
             for (int i = 0; i < resultsA.Length; i++)
             {
                 resultsA[i] = singleDir.SubmergedWeightRequiredSingleDirection(
-                    cd: dcA.CurrentWaveData.CurrentData[i], waveData: dcA.CurrentWaveData.WaveData[i]);
+                    cd: dcA.Cd.GetSingleDirCd(i), waveData: dcA.Wd.GetSingleDirWd(i));
 
                 // A and B share index i, so direction i of one condition is paired with direction
                 // i of the other.
                 resultsB[i] = singleDir.SubmergedWeightRequiredSingleDirection(
-                    cd: dcB.CurrentWaveData.CurrentData[i], waveData: dcB.CurrentWaveData.WaveData[i]);
+                    cd: dcB.Cd.GetSingleDirCd(i), waveData: dcB.Wd.GetSingleDirWd(i));
             }
 
             return new MultiDirResultsComplementaryDcs(
@@ -80,29 +80,29 @@ namespace lib.generalizedStability.basic
             double relDisplacement,
             bool blCorrection)
         {
-            // The calculator and the single-direction wrapper take the same outer diameter, Do.
+            // The calculator and the single-direction wrapper take the same outer diameter.
             var singleDir = new Ds(
                 wsCalculator: WsRequiredBuilderGenStab.Build(
-                    outerDiameter: crossSectionNominal.Do,
-                    fluidDensityExternal: crossSectionNominal.FluidData.Rho,
+                    outerDiameter: crossSectionNominal.OuterDiameter,
+                    fluidDensityExternal: crossSectionNominal.FluidDensityExternal,
                     soilConstants: soilConstants,
                     soilType: soilType,
                     lateralDisplacementRatio: relDisplacement
                 ),
-                outerDiameter: crossSectionNominal.Do,
+                outerDiameter: crossSectionNominal.OuterDiameter,
                 blCorrection: blCorrection
             );
 
-            var resultsA = new SingleDirResults[dcA.CurrentWaveData.DataSet.Length];
-            var resultsB = new SingleDirResults[dcB.CurrentWaveData.DataSet.Length];
+            var resultsA = new SingleDirResults[dcA.Cd.NDir];
+            var resultsB = new SingleDirResults[dcB.Cd.NDir];
 
             for (int i = 0; i < resultsA.Length; i++)
             {
                 resultsA[i] = singleDir.SubmergedWeightRequiredSingleDirection(
-                    cd: dcA.CurrentWaveData.CurrentData[i], waveData: dcA.CurrentWaveData.WaveData[i]);
+                    cd: dcA.Cd.GetSingleDirCd(i), waveData: dcA.Wd.GetSingleDirWd(i));
 
                 resultsB[i] = singleDir.SubmergedWeightRequiredSingleDirection(
-                    cd: dcB.CurrentWaveData.CurrentData[i], waveData: dcB.CurrentWaveData.WaveData[i]);
+                    cd: dcB.Cd.GetSingleDirCd(i), waveData: dcB.Wd.GetSingleDirWd(i));
             }
 
             return new MultiDirResultsComplementaryDcs(

@@ -70,14 +70,6 @@ namespace lib.metOcean.wave
             if (_rd > 0) { _m0 = _hs * _hs / 16; }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private double Us()  // Slow drifting current velocity outside boundary layer [m/s] 
-        {
-            // The lookup is keyed by duration in hours, so the stored storm duration must already
-            // be in hours.
-            return Tables.LookUpTable(Constants.Us, "DurationInHours", _stormDuration).Value;
-        }
-
         /// <summary>
         /// Water depth must be positive, and tp non-zero.
         /// </summary>

@@ -31,7 +31,7 @@ namespace lib.metOcean.wave
         public double Gomega(double omegaX) { return Math.Tanh(WaveNumber(omegaX) * _waterDepth); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double WaveNumber(double omegaX)
+        internal double WaveNumber(double omegaX)
         {
             var frequency = omegaX / (2 * Math.PI);
             var g = 9.81;
@@ -50,9 +50,9 @@ namespace lib.metOcean.wave
                 FunctionHandle = (kh =>
                 { return Math.Tanh(kh) + kh * 1 / Math.Pow(Math.Cosh(kh), 2); })
             };
-            // The start is sqrt(kh0·h) when kh0·h is below 5, and kh0 otherwise. At most 5 Newton
+            // The start is sqrt(kh0) when kh0 is below 5, and kh0 otherwise. At most 5 Newton
             // steps are allowed.
-            return solvers.solveNumerically(initialValue: kh0 * _waterDepth < 5 ? Math.Sqrt(kh0 * _waterDepth) : kh0,
+            return solvers.solveNumerically(initialValue: kh0 < 5 ? Math.Sqrt(kh0) : kh0,
                 tolerance: error,
                 maxIterations: divergeLimit,
                 f: specialFunction,

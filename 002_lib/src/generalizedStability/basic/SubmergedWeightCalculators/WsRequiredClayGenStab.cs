@@ -67,7 +67,7 @@ namespace lib.generalizedStability.basic.SubmergedWeightCalculators
 
             // This is computed for every tau, but used only when 1 ≤ tau < 10.
             var criterionLIntermediate = WsLibGenStab.SignificantWeightParameter_GenStabIntermediate(
-                lStable, l10, tau: tau, tauT: 10, displacementCriterion: _lateralDisplacementRatioCriterion);
+                lStable, l10, tau: tau, tauT: 1, displacementCriterion: _lateralDisplacementRatioCriterion);
 
             // Below 1 the stable value scaled by the ratio is used, from 1 up to but not including
             // 10 the interpolated value, and from 10 up l10.

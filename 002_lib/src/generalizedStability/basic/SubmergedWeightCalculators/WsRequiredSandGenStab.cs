@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 namespace lib.generalizedStability.basic.SubmergedWeightCalculators
 {
     /// <summary>
-    /// Sand calculator. The lower tau bound of the interpolation is fixed at 10 in the constructor.
+    /// Sand calculator. The lower tau bound of the interpolation is fixed at 1 in the constructor.
     /// </summary>
     public class WsRequiredSandGenStab : IWsRequiredCalculatorGenStab
     {
@@ -24,7 +24,7 @@ namespace lib.generalizedStability.basic.SubmergedWeightCalculators
             _fluidDensityExternal = fluidDensityExternal;
             _lateralDisplacementRatio = lateralDisplacementRatio;
 
-            _tauT = 10;
+            _tauT = 1;
         }
 
 

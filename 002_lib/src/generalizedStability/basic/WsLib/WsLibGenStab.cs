@@ -168,10 +168,10 @@ namespace lib.generalizedStability.basic.WsLib
             double lStable, double l10, double tau, double tauT, double displacementCriterion)
         {
             // At tau = tauT the second term vanishes and the result is
-            // lStable/displacementCriterion. Each unit of tau away from tauT shifts it by
-            // (lStable/displacementCriterion - l10)/(10 - tauT).
+            // lStable/displacementCriterion; at tau = 10 it is l10. Each unit of tau away from
+            // tauT shifts it by (l10 - lStable/displacementCriterion)/(10 - tauT).
             var lInter = lStable / displacementCriterion +
-                         (lStable / displacementCriterion - l10) *
+                         (l10 - lStable / displacementCriterion) *
                          (tau - tauT) / (10 - tauT);
 
             return lInter;
