@@ -78,6 +78,12 @@ namespace CommonApi
             }
         }
 
+        //Stable-line runs
+        public ResultPlot ResultPlot { get; set; }
+        public SoilData SoilData { get; set; }
+        public GenSoilData GenSoilData { get; set; }
+        public EnvironmentalData EnvironmentalData { get; set; }
+
         //Steel wt iterations results
         public IterationResultsSingleDc SteelWtIterationsEmpty { get; set; }
         public IterationResultsSingleDc SteelWtIterationsOperation { get; set; }

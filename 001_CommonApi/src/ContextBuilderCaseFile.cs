@@ -12,9 +12,8 @@ namespace CommonApi
 
         static ContextCaseFile GetContextCaseFile(ViewModelBase baseCase)
         {            
-            // The new context takes the case's Input. Everything else is copied field by field
-            // below.
-            var context = new ContextCaseFile(baseCase.Input);
+            // The case is its own input. Everything else is copied field by field below.
+            var context = new ContextCaseFile(baseCase);
 
             // The callbacks are copied by reference, so Calculate and Print on the new context run
             // the case's own handlers.
@@ -29,10 +28,10 @@ namespace CommonApi
             context.PipeEmpty = baseCase.ContextBase.PipeEmpty;
             context.PipeOperation = baseCase.ContextBase.PipeOperation;
             context.UmbilicalData = baseCase.ContextBase.UmbilicalData;
-            context.Soil = baseCase.ContextBase.Soil;
-            // Setting SoilType after Soil replaces the Soil just copied whenever the type is Clay
-            // or Sand. The copied Soil survives only for other soil types.
+            // SoilType is set before Soil, because its setter puts a default soil in place for
+            // Clay and Sand; the copied Soil then replaces that default.
             context.SoilType = baseCase.ContextBase.SoilType;
+            context.Soil = baseCase.ContextBase.Soil;
             context.SteelWtIterationsEmpty = baseCase.ContextBase.SteelWtIterationsEmpty;
             context.SteelWtIterationsOperation = baseCase.ContextBase.SteelWtIterationsOperation;
             context.ConcreteLtIterationsEmpty = baseCase.ContextBase.ConcreteLtIterationsEmpty;

@@ -1,8 +1,13 @@
 namespace CommonApi;
 
+using System.Collections.Generic;
+using System.Linq;
 using CommonApi.interfaces;
 using lib;
 using lib.enums;
+using lib.metOcean;
+using lib.pipe;
+using Newtonsoft.Json;
 using static CommonApi.Support;
 
 /// <summary>
@@ -292,6 +297,54 @@ public class InputData : IStableLinesInput, IPipeDataInput, ICommonCrossSectionI
     /// return_rpv_combinations
     /// </summary>
     public virtual DesignCondition? RpvCombinationOperation { get; set; }
+
+    /// <summary>
+    /// The inputs from here down are plain data that the validators and builders read.
+    /// </summary>
+    public virtual double? UmbilicalDensity { get; set; }
+    public virtual double? Dtc { get; set; }
+    public virtual double? DispStiffCoef { get; set; }
+    public virtual double? IntFriction { get; set; }
+    public virtual List<double> Referencee { get; set; }
+    public virtual double? ResultSlopeTrench { get; set; }
+    public virtual double? InterfSlopeTrench { get; set; }
+    public virtual List<Content> Cont { get; set; }
+    public virtual double? WallTensileStrength { get; set; }
+    public virtual double? WallYieldStrength { get; set; }
+    public virtual double? LongTca { get; set; }
+    public virtual double? CurrentDir { get; set; }
+    public virtual string CurrentOmni { get; set; }
+    public virtual int? NumberOfSoilLayers { get; set; }
+    public virtual List<MetOceanDirectionalInput> DirectionalWave { get; set; }
+    public virtual List<MetOceanDirectionalInput> DirectionalCurrent { get; set; }
+    public virtual List<MetOceanDirectionalInput> DirectionalWind { get; set; }
+    public virtual WaveInput Wave { get; set; }
+    public virtual bool? SaveCurrDir { get; set; }
+    public virtual bool? CurrentDeptAverated { get; set; }
+    public virtual bool? MduCurrentForceDiscard { get; set; }
+    public virtual double? CdMax { get; set; }
+    public virtual double? WdMax { get; set; }
+    public virtual double? CdMin { get; set; }
+    public virtual double? WdMin { get; set; }
+    public virtual List<ElevElefPair> ElevElefPairs { get; set; }
+    public virtual bool? EquilTrench { get; set; }
+    public virtual HsReference? HsReference { get; set; }
+    public virtual HsReference? HsTrench { get; set; }
+    public virtual PipeShape? PipeShape { get; set; }
+    public virtual double? A { get; set; }
+    public virtual double? B { get; set; }
+    public virtual double? Orientation { get; set; }
+    public virtual string PipeType { get; set; }
+    public virtual bool? EmbStartOptimization { get; set; }
+    public virtual double? AllowableEmbWeight { get; set; }
+    public virtual double? SpecificGravity { get; set; }
+
+    /// <summary>
+    /// The layers the two custom layer arrays define, built anew on every read.
+    /// </summary>
+    [JsonIgnore]
+    public virtual List<CustomLayer> CustomLayers =>
+        lib.Builders.Builders.CustomLayersFromLists(CustomLayerThickness?.ToList(), CustomLayerDensity?.ToList());
 
     /// <summary>
     /// Constructor bodies run before object initializers and before deserializers assign

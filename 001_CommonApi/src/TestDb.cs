@@ -11,8 +11,7 @@ namespace CommonApi
         private Dictionary<string, CaseFile> db;
 
         /// <summary>
-        /// The getter returns a field that no member here assigns, so it stays default(DateTime);
-        /// the setter ignores its value.
+        /// When the database was made; the constructor sets it to the current time.
         /// </summary>
         public DateTime Generated
         {
@@ -22,34 +21,37 @@ namespace CommonApi
             }
             set
             {
+                generated = value;
             }
         }
 
         /// <summary>
-        /// Always returns null, whatever was set.
+        /// Who made the database; the constructor sets it to the current user.
         /// </summary>
         public string GeneratedBy
         {
             get
             {
-                return null;
+                return generatedBy;
             }
             set
             {
+                generatedBy = value;
             }
         }
 
         /// <summary>
-        /// Always reports 0, regardless of the dictionary's contents.
+        /// The number of cases; setting Db sets it to the new dictionary's count.
         /// </summary>
         public int Count
         {
             get
             {
-                return 0;
+                return count;
             }
             set
             {
+                count = value;
             }
         }
 
@@ -57,18 +59,23 @@ namespace CommonApi
         {
             get
             {
-                return null;
+                return db;
             }
             set
             {
+                db = value;
+                count = value?.Count ?? 0;
             }
         }
 
         /// <summary>
-        /// The db argument is not stored, so Db still returns null after construction.
+        /// Holds the given cases, stamped with the current time and user.
         /// </summary>
         public TestDb(Dictionary<string, CaseFile> db)
         {
+            Db = db;
+            generated = DateTime.Now;
+            generatedBy = Environment.UserName;
         }
     }
 }

@@ -1,5 +1,13 @@
 using CommonApi.interfaces;
+using CommonApi.ParsersAndMapperDicts;
+using CommonApi.ResultWriters;
 using lib.enums;
+using lib.metOcean;
+using lib.pipe;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace CommonApi
@@ -693,6 +701,401 @@ namespace CommonApi
             get { return _verticalLoadReduction; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _verticalLoadReduction = value; }
+        }
+
+        /// <summary>
+        /// The inputs from here down are plain data that the validators and builders read; like
+        /// the rest they start as null.
+        /// </summary>
+        double? _umbilicalDensity;
+        public virtual double? UmbilicalDensity
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _umbilicalDensity; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _umbilicalDensity = value; }
+        }
+
+        double? _dtc;
+        public virtual double? Dtc
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _dtc; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _dtc = value; }
+        }
+
+        double? _dispStiffCoef;
+        public virtual double? DispStiffCoef
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _dispStiffCoef; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _dispStiffCoef = value; }
+        }
+
+        double? _intFriction;
+        public virtual double? IntFriction
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _intFriction; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _intFriction = value; }
+        }
+
+        List<double> _referencee;
+        public virtual List<double> Referencee
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _referencee; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _referencee = value; }
+        }
+
+        double? _resultSlopeTrench;
+        public virtual double? ResultSlopeTrench
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _resultSlopeTrench; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _resultSlopeTrench = value; }
+        }
+
+        double? _interfSlopeTrench;
+        public virtual double? InterfSlopeTrench
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _interfSlopeTrench; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _interfSlopeTrench = value; }
+        }
+
+        List<Content> _cont;
+        public virtual List<Content> Cont
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _cont; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _cont = value; }
+        }
+
+        double? _wallTensileStrength;
+        public virtual double? WallTensileStrength
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _wallTensileStrength; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _wallTensileStrength = value; }
+        }
+
+        double? _wallYieldStrength;
+        public virtual double? WallYieldStrength
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _wallYieldStrength; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _wallYieldStrength = value; }
+        }
+
+        double? _longTca;
+        public virtual double? LongTca
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _longTca; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _longTca = value; }
+        }
+
+        double? _currentDir;
+        public virtual double? CurrentDir
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentDir; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentDir = value; }
+        }
+
+        string _currentOmni;
+        public virtual string CurrentOmni
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentOmni; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentOmni = value; }
+        }
+
+        int? _numberOfSoilLayers;
+        public virtual int? NumberOfSoilLayers
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _numberOfSoilLayers; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _numberOfSoilLayers = value; }
+        }
+
+        List<MetOceanDirectionalInput> _directionalWave;
+        public virtual List<MetOceanDirectionalInput> DirectionalWave
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _directionalWave; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _directionalWave = value; }
+        }
+
+        List<MetOceanDirectionalInput> _directionalCurrent;
+        public virtual List<MetOceanDirectionalInput> DirectionalCurrent
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _directionalCurrent; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _directionalCurrent = value; }
+        }
+
+        List<MetOceanDirectionalInput> _directionalWind;
+        public virtual List<MetOceanDirectionalInput> DirectionalWind
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _directionalWind; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _directionalWind = value; }
+        }
+
+        WaveInput _wave;
+        public virtual WaveInput Wave
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _wave; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _wave = value; }
+        }
+
+        bool? _saveCurrDir;
+        public virtual bool? SaveCurrDir
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _saveCurrDir; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _saveCurrDir = value; }
+        }
+
+        bool? _currentDeptAverated;
+        public virtual bool? CurrentDeptAverated
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentDeptAverated; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentDeptAverated = value; }
+        }
+
+        bool? _mduCurrentForceDiscard;
+        public virtual bool? MduCurrentForceDiscard
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _mduCurrentForceDiscard; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _mduCurrentForceDiscard = value; }
+        }
+
+        double? _cdMax;
+        public virtual double? CdMax
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _cdMax; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _cdMax = value; }
+        }
+
+        double? _wdMax;
+        public virtual double? WdMax
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _wdMax; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _wdMax = value; }
+        }
+
+        double? _cdMin;
+        public virtual double? CdMin
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _cdMin; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _cdMin = value; }
+        }
+
+        double? _wdMin;
+        public virtual double? WdMin
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _wdMin; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _wdMin = value; }
+        }
+
+        List<ElevElefPair> _elevElefPairs;
+        public virtual List<ElevElefPair> ElevElefPairs
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _elevElefPairs; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _elevElefPairs = value; }
+        }
+
+        bool? _equilTrench;
+        public virtual bool? EquilTrench
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _equilTrench; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _equilTrench = value; }
+        }
+
+        HsReference? _hsReference;
+        public virtual HsReference? HsReference
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _hsReference; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _hsReference = value; }
+        }
+
+        HsReference? _hsTrench;
+        public virtual HsReference? HsTrench
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _hsTrench; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _hsTrench = value; }
+        }
+
+        PipeShape? _pipeShape;
+        public virtual PipeShape? PipeShape
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _pipeShape; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _pipeShape = value; }
+        }
+
+        double? _a;
+        public virtual double? A
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _a; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _a = value; }
+        }
+
+        double? _b;
+        public virtual double? B
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _b; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _b = value; }
+        }
+
+        double? _orientation;
+        public virtual double? Orientation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _orientation; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _orientation = value; }
+        }
+
+        string _pipeType;
+        public virtual string PipeType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _pipeType; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _pipeType = value; }
+        }
+
+        bool? _embStartOptimization;
+        public virtual bool? EmbStartOptimization
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _embStartOptimization; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _embStartOptimization = value; }
+        }
+
+        double? _allowableEmbWeight;
+        public virtual double? AllowableEmbWeight
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _allowableEmbWeight; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _allowableEmbWeight = value; }
+        }
+
+        /// <summary>
+        /// The layers the two custom layer arrays define, built anew on every read.
+        /// </summary>
+        [JsonIgnore]
+        public virtual List<CustomLayer> CustomLayers
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return lib.Builders.Builders.CustomLayersFromLists(CustomLayerThickness?.ToList(), CustomLayerDensity?.ToList()); }
+        }
+
+        /// <summary>
+        /// The handlers a context built from this case calls on Calculate and Print, and the
+        /// context whose values it copies; none of them is part of the saved case.
+        /// </summary>
+        Action<ContextCaseFile> _onCalculate;
+        [JsonIgnore]
+        public virtual Action<ContextCaseFile> OnCalculate
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _onCalculate; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _onCalculate = value; }
+        }
+
+        Action<ContextCaseFile> _onPrint;
+        [JsonIgnore]
+        public virtual Action<ContextCaseFile> OnPrint
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _onPrint; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _onPrint = value; }
+        }
+
+        ContextBase _contextBase;
+        [JsonIgnore]
+        public virtual ContextBase ContextBase
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _contextBase; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _contextBase = value; }
+        }
+
+        /// <summary>
+        /// The case-line input the result writers read and the mappers they hand it to.
+        /// </summary>
+        Inp _inp;
+        [JsonIgnore]
+        public virtual Inp Inp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _inp; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _inp = value; }
+        }
+
+        StableLinesMapperDict<ItemKeys> _caseFileMapperDict;
+        [JsonIgnore]
+        public virtual StableLinesMapperDict<ItemKeys> CaseFileMapperDict
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _caseFileMapperDict; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _caseFileMapperDict = value; }
         }
     }
 }

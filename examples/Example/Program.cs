@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using CommonApi;
+using CommonApi.InputValidators;
 using lib.enums;
 using lib.generalizedStability.basic;
 using lib.metOcean;
@@ -34,6 +36,11 @@ namespace Example
             var required = MaxWsMultiDirGenStab.ComplementaryDesignConditions(dc, dc, pipe, Soils.SandItems[0],
                 SoilType.Sand, 0.5, true).CriticalCombination.CriticalDirection.WsRequiredCrit.SubmergedWeightRequired;
             Console.WriteLine($"lib: required submerged weight {required:F2} kg/m");
+
+            // CommonApi: validate a made-up case whose reference height is below its diameter.
+            var input = new InputData { Diameter = 0.5, ReferenceHeight = 0.3, HsReference = HsReference.Centerline, HsTrench = HsReference.Centerline, TrenchDepth = 0 };
+            foreach (var error in new StableLinesValidator().Validate(input).Errors)
+                Console.WriteLine($"CommonApi: {error.PropertyName}: {error.ErrorMessage}");
         }
     }
 }

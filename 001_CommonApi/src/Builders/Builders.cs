@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CommonApi.interfaces;
 using lib;
 using lib.enums;
@@ -25,23 +26,17 @@ namespace CommonApi.Builders
                                                                        Rpv cdRpv,
                                                                        Rpv wdRpv)
     {
-      // For the Max condition this gives three values, so the Min block starts 3 * nDirections
-      // rows below the Max rows.
-      var rpvPair = RpvPairFromDesignCondition(DesignCondition.Max);
       var returnList = new List<MetOceanDirectionalInput>();
-      // With nDirections = 2, direction 0 reads Max from rows 1 and 2 and Min from rows 7 and 8,
-      // in column 0. Direction 1 reads rows 3, 4 and 9, 10 in column 1. The table needs 5n + 1
-      // rows and n columns.
+      // Column i holds direction i: the Max pair in rows 1 and 2 and the Min pair in rows 3 and
+      // 4, so the table needs 5 rows and nDirections columns.
       for (var i = 0; i < nDirections; i++)
       {
         // Row 0 of column i holds the direction.
         var metOceanDirectionalInput = new MetOceanDirectionalInput(table[0, i]);
         metOceanDirectionalInput.UpdateDesignConditionSetDirectionalInput(DesignCondition.Max,
-          new MetOceanPairInput(table[1 + 2 * i, i], table[2 + 2 * i, i], cdRpv, wdRpv));
+          new MetOceanPairInput(table[1, i], table[2, i], cdRpv, wdRpv));
         metOceanDirectionalInput.UpdateDesignConditionSetDirectionalInput(DesignCondition.Min,
-          new MetOceanPairInput(table[1 + rpvPair.Length * nDirections + 2 * i, i],
-            table[2 + rpvPair.Length * nDirections + 2 * i, i],
-            cdRpv, wdRpv));
+          new MetOceanPairInput(table[3, i], table[4, i], cdRpv, wdRpv));
         returnList.Add(metOceanDirectionalInput);
       }
       return returnList;
@@ -87,8 +82,8 @@ namespace CommonApi.Builders
     {
       // Max gives three return periods and Min gives only R100.
       return designCondition == DesignCondition.Max
-               ? new[] { Rpv.R10, Rpv.R50, Rpv.R100 }
-               : new[] { Rpv.R100 };
+               ? new[] { Rpv.Rpv10, Rpv.Rpv50, Rpv.Rpv100 }
+               : new[] { Rpv.Rpv100 };
     }
 
     /// <summary>
@@ -101,45 +96,34 @@ namespace CommonApi.Builders
     public static PipeData PipeDataFromInterface(IPipeDataInput input, InitialCondition initialCondition,
                                                  bool empty)
     {
-      // Arguments are passed in the constructor's positional order, so reordering fields here
-      // silently swaps values.
-      return new PipeData(
-        initialCondition,
-        empty,
-        input.Eod,
-        input.RefHeight,
-        input.TrenchDepth,
-        input.Od,
-        input.Wt,
-        input.BalastHeight,
-        input.Cd,
-        input.Cdfz,
-        input.Pt,
-        input.A,
-        input.B,
-        input.Orientation,
-        input.PipeShape,
-        input.CustomLayer);
+      // Diameter is the steel outer diameter; layers that are not given are left out. The empty
+      // pipe holds no fluid.
+      var pipe = new PipeData(
+        steelInnerDiameter: (double)(input.Diameter - 2 * input.SteelWallThickness),
+        steelWallThickness: (double)input.SteelWallThickness,
+        steelDensity: (double)input.SteelDensity,
+        fieldJointCoatingDensity: input.FieldJointCoatingDensity ?? 0,
+        fieldJointCoatingLength: input.FieldJointCoatingLength ?? 0,
+        jointLength: input.JointLength ?? 0,
+        customLayerThickness: input.CustomLayers.Select(l => (double)l.LayerThickness).ToList(),
+        customLayerDensity: input.CustomLayers.Select(l => l.Density ?? 0).ToList(),
+        concreteLayerThickness: input.ConcreteLayerThickness ?? 0,
+        concreteDensity: input.ConcreteDensity ?? 0,
+        marineGrowthLayerThickness: input.MarineGrowthLayerThickness ?? 0,
+        marineGrowthDensity: input.MarineGrowthDensity ?? 0,
+        fluidDensityInternal: input.FluidDensityInternal ?? 0,
+        fluidDensityExternal: (double)input.FluidDensityExternal,
+        initialCondition: initialCondition);
+      return empty ? pipe.DeepCopyEmpty() : pipe;
     }
 
     public static UmbilicalData UmbilicalDataFromInterface(IUmbilicalDataInput input)
     {
-      return new UmbilicalData(input.RefHeight,
-        input.TrenchDepth,
-        input.Od,
-        input.Eod,
-        input.EtaRefHeight,
-        input.EtaTrenchDepth,
-        input.MassOfWetUmbilicalsKg,
-        input.NumberElementsUmbilical,
-        input.MassPerUnitLengthUmbilicalKgPerM,
-        input.WidthOfUmbilicalM,
-        input.UmbilicalTubeOD,
-        input.NumberTubesPerPath,
-        input.TubeLayerOD,
-        input.MassPerUnitLengthTubeKgPerM,
-        input.MassPerUnitLengthCoreKgPerM,
-        input.MinimumBendRadius);
+      return new UmbilicalData((double)input.Diameter,
+        (double)input.UmbilicalDensity,
+        input.MarineGrowthLayerThickness ?? 0,
+        input.MarineGrowthDensity ?? 0,
+        (double)input.FluidDensityExternal);
     }
 
     /// <summary>
@@ -179,11 +163,11 @@ namespace CommonApi.Builders
       // The iteration of the displacement should be completed to reach the displacement equal to 0. 
       // The limiting initial condition should match the displacement upward from the umbilical radius.
 
-      if (stabilityCriterion == StabilityCriterion.Displacement)
+      if (stabilityCriterion is StabilityCriterion.Displacement05D or StabilityCriterion.Displacement10D)
       {
         // The iteration runs from 0 up to the radius plus tolerance. Od 0.2 gives 0.1 + Tolerance.
         // Clay uses metric settings and other soils use friction settings.
-        var radiusPlusTolerance = 0.5 * umbilical.Od + CalculationParameters.Tolerance;
+        var radiusPlusTolerance = 0.5 * umbilical.OuterDiameter + CalculationParameters.Tolerance;
         return soilType == SoilType.Clay
                  ? new MetricMainLineIterationSettings(0.0, radiusPlusTolerance)
                  : new FrictionMainLineIterationSettings(0.0, radiusPlusTolerance);

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using lib;
 using lib.calculationFunctions.calculationMethodsAbStab;
-using lib.Exceptions;
+using lib.exceptions;
 using lib.Results;
 using lib.soilProperties;
 
@@ -18,7 +18,7 @@ namespace CommonApi.Calculators
     ///   Interface to runs all methods to be executed when calculating a pipe stable line
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Pipe(ContextBase context)
     {
@@ -47,7 +47,7 @@ namespace CommonApi.Calculators
       // returned.
       if (maxElev > profileData.Ref)
       {
-        throw new ParameterOutsideValidRangeException("Stable line changed too much, try again with lower density");
+        throw new ModelInputOutsideValidRangeException("Stable line changed too much, try again with lower density");
       }
     }
 
@@ -66,7 +66,7 @@ namespace CommonApi.Calculators
     ///   Interface to runs all methods to be executed when calculating a umbilical stable line
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Umbilical(ContextBase context)
     {
@@ -82,7 +82,7 @@ namespace CommonApi.Calculators
       var profileData = context.ResultPlot.ProfileData(0);
       if (maxElev > profileData.Ref)
       {
-        throw new ParameterOutsideValidRangeException("Stable line changed too much, try again with lower density");
+        throw new ModelInputOutsideValidRangeException("Stable line changed too much, try again with lower density");
       }
     }
 
@@ -90,7 +90,7 @@ namespace CommonApi.Calculators
     ///   Interface to runs all methods to be executed when calculating an intermediate stage stable line
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Intermediate(ContextBase context)
     {
@@ -110,7 +110,7 @@ namespace CommonApi.Calculators
 
       if (maxElev > profileData.Ref)
       {
-        throw new ParameterOutsideValidRangeException("Stable line changed too much, try again with lower density");
+        throw new ModelInputOutsideValidRangeException("Stable line changed too much, try again with lower density");
       }
     }
   }

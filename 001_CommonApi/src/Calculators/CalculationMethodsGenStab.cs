@@ -1,8 +1,7 @@
 using System;
 using lib;
 using lib.calculationFunctions.calculationMethodsAbStab;
-using lib.calculationFunctions.calculationMethodsGenStab;
-using lib.Exceptions;
+using lib.exceptions;
 using lib.Results;
 using lib.soilProperties;
 
@@ -18,7 +17,7 @@ namespace CommonApi.Calculators
     ///   Interface to runs all methods to be executed when calculating a pipe stable line
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     public static void Pipe(ContextBase context)
     {
       // Checked before the shared run, so a missing gravity fails before any calculation work.
@@ -45,7 +44,7 @@ namespace CommonApi.Calculators
     ///   Interface to runs all methods to be executed when calculating a umbilical stable line
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     public static void Umbilical(ContextBase context)
     {
       // The umbilical path runs no specific-gravity check.
@@ -60,7 +59,7 @@ namespace CommonApi.Calculators
     ///   Interface to runs all methods to be executed when calculating an intermediate stage stable line
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     public static void Intermediate(ContextBase context)
     {
       ValidateSpecificGravity(context);
@@ -78,7 +77,7 @@ namespace CommonApi.Calculators
       // Only null is rejected. Zero or negative values pass this check.
       if (context.GenSoilData!.SpecificGravity == null)
       {
-        throw new ParameterOutsideValidRangeException("SpecificGravity is empty");
+        throw new ModelInputOutsideValidRangeException("SpecificGravity is empty");
       }
     }
   }

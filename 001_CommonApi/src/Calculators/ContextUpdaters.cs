@@ -1,7 +1,7 @@
 using System;
 using CommonApi.Builders;
 using lib;
-using lib.Exceptions;
+using lib.exceptions;
 using lib.pipe;
 using lib.soil;
 using lib.soilProperties;
@@ -82,14 +82,14 @@ namespace CommonApi.Calculators
     ///   Updates environmental data for active context
     /// </summary>
     /// <param name="context"></param>
-    /// <exception cref="ParameterOutsideValidRangeException"></exception>
+    /// <exception cref="ModelInputOutsideValidRangeException"></exception>
     public static void UpdateEnvironmentalData(ContextBase context)
     {
       // The listed names of every missing parameter go into a single message, one per line.
       var envDataNullParamsList = context.EnvironmentalData!.NulledRequiredParams();
       if (envDataNullParamsList.Count > 0)
       {
-        throw new ParameterOutsideValidRangeException(
+        throw new ModelInputOutsideValidRangeException(
           $"Following environmental parameters are null:{Environment.NewLine}{string.Join(Environment.NewLine, envDataNullParamsList)}");
       }
     }
@@ -157,12 +157,12 @@ namespace CommonApi.Calculators
       var currentState = lockedContext.ResultPlot.State;
       var state = currentState.MainLineIterationSettings!.IterationState.CurrentState;
       // SoilConstants must be a ClayAbStab, or the cast throws.
-      var soilConstants = (ClayAbStab)lockedContext.SoilConstants!;
+      var soilConstants = (ClayAbStab)lockedContext.Soil!;
       const string stateHeave = "heave";
       // The in-use friction factor is kept while the current or previous main-line state is
       // "heave". Otherwise the base friction factor is restored. All other constants are copied
       // and must be non-null.
-      lockedContext.SoilConstants = new ClayAbStab(
+      lockedContext.Soil = new ClayAbStab(
         state == stateHeave || currentState.MainLineIterationSettings!.IterationState.PreviousState == stateHeave
           ? (double?)soilConstants.FrictionFactorInUse
           : soilConstants.FrictionFactor, soilConstants.Rh!.Value, soilConstants.Cf!.Value, soilConstants.Csf!.Value,

@@ -13,6 +13,7 @@ namespace CommonApi.Enums
         V1_7_0 = 2,
         V1_8_0 = 3,
         Unknown = 4,
-        Invalid = 5
+        Invalid = 5,
+        v2 = 6
     }
 }

@@ -28,11 +28,12 @@ namespace CommonApi.Enums
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static CaseFileVersionEnum? ParseCaseFileVersion(string value)
     {
-      // Unknown tags give null rather than an exception, so callers must handle a null version.
+      // A tag or a member name, as the inherited writer writes it, is read; anything else gives
+      // null rather than an exception, so callers must handle a null version.
       return value switch
       {
         "2.0" => CaseFileVersionEnum.v2,
-        _     => null
+        _     => Enum.TryParse(value, out CaseFileVersionEnum named) ? named : null
       };
     }
   }

@@ -28,13 +28,14 @@ namespace CommonApi.Enums
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static StableLinesVersionEnum? ParseStableLinesVersion(string value)
     {
-      // Matching is exact text: "5.3" does not match "5.30", and any tag not listed gives null.
+      // Matching is exact text: "5.3" does not match "5.30". A member name, as the inherited
+      // writer writes it, is read too; anything else gives null.
       return value switch
       {
         "1.4"  => StableLinesVersionEnum.v4,
         "1.6"  => StableLinesVersionEnum.v6,
         "1.7"  => StableLinesVersionEnum.v7,
-        "1.8"  => StableLinesVersionEnum.v8,
+        "1.8"  => StableLinesVersionEnum.V1_8_0,
         "3.17" => StableLinesVersionEnum.v317,
         "4.18" => StableLinesVersionEnum.v418,
         "4.19" => StableLinesVersionEnum.v419,
@@ -59,7 +60,7 @@ namespace CommonApi.Enums
         "5.77" => StableLinesVersionEnum.v577,
         "5.78" => StableLinesVersionEnum.v578,
         "6.99" => StableLinesVersionEnum.v699,
-        _      => null
+        _      => Enum.TryParse(value, out StableLinesVersionEnum named) ? named : null
       };
     }
   }

@@ -29,7 +29,7 @@ namespace CommonApi.InputValidators
             RuleFor(x => x.RefDepth)
                 .NotNull()
                 .GreaterThanOrEqualTo(0)
-                .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.RefDepth), x.RefDepth.SampleSingle(x.RefDepth.First())))
+                .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.RefDepth), x.RefDepth.ToString()))
                 .When(x => !x.TotabSgn.Any(c => c == '$') && x.SaveInputFile);
         }
     }

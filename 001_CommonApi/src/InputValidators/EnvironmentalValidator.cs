@@ -43,9 +43,9 @@ namespace CommonApi.InputValidators
                 .WithState(x => (DtoProperty.Label, "IsSample", "wave"))
                 .When(x => DtoUtility.HasNonSampleValue(x.DirectionalWave));
 
-            // A class type is never assignable from the interface type, so this branch always adds
-            // the pass-through rules and the Empty rules below never run.
-            if (!this.GetType().IsAssignableFrom(typeof(IThicknessGenStabUpper)))
+            // A validator that is an IThicknessGenStabUpper requires the directional inputs to be
+            // empty; any other adds the pass-through rules.
+            if (!(this is IThicknessGenStabUpper))
             {
                 RuleFor(x => x.DirectionalWave).Must(x => { return true; });
                 RuleFor(x => x.DirectionalCurrent).Must(x => { return true; });

@@ -14,17 +14,17 @@ namespace CommonApi.InputValidators
             // The total layer count over all contents must be more than 8; these rules apply only
             // when this method is called.
             RuleFor(x => x.Cont.Sum(c => c.NumberOfLayers)).GreaterThan(8);
-            RuleFor(x => x.CoatThi).GreaterThan(0);
+            RuleFor(x => x.ConcreteLayerThickness).GreaterThan(0);
         }
 
         public PipeDataValidator()
         {
-            // The state marks whether the input is the concrete PipeDataInput type.
+            // The state marks whether the input is the plain InputData type.
             RuleFor(x => x)
                 .NotEmpty()
                 .WithState(x =>
                 {
-                    if (x is lib.inputs.conditions.PipeDataInput) { return ("PipeDataInput", "$", ""); }
+                    if (x is InputData) { return ("PipeDataInput", "$", ""); }
                     else { return ("NotPipeDataInput", "$", ""); }
                 });
             RuleFor(x => x.Cont)
@@ -32,18 +32,18 @@ namespace CommonApi.InputValidators
                 .WithState(x => ("Cont", nameof(x.Cont), x.Cont.Count.ToString()));
             // Wall thickness, both strengths and coating thickness must all be strictly positive;
             // zero fails.
-            RuleFor(x => x.WallThi)
+            RuleFor(x => x.SteelWallThickness)
                 .GreaterThan(0)
-                .WithState(x => ("Num", nameof(x.WallThi), x.WallThi.ToString()));
+                .WithState(x => ("Num", nameof(x.SteelWallThickness), x.SteelWallThickness.ToString()));
             RuleFor(x => x.WallTensileStrength)
                 .GreaterThan(0)
                 .WithState(x => ("Num", nameof(x.WallTensileStrength), x.WallTensileStrength.ToString()));
             RuleFor(x => x.WallYieldStrength)
                 .GreaterThan(0)
                 .WithState(x => ("Num", nameof(x.WallYieldStrength), x.WallYieldStrength.ToString()));
-            RuleFor(x => x.CoatThi)
+            RuleFor(x => x.ConcreteLayerThickness)
                 .GreaterThan(0)
-                .WithState(x => ("Num", nameof(x.CoatThi), x.CoatThi.ToString()));
+                .WithState(x => ("Num", nameof(x.ConcreteLayerThickness), x.ConcreteLayerThickness.ToString()));
             RuleFor(x => x.LongTca).GreaterThanOrEqualTo(0).WithState(x => ("Num", nameof(x.LongTca), $"{x.LongTca.ToString()}"));
 
             // At least one custom layer is needed.

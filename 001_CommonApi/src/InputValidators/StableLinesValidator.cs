@@ -16,21 +16,21 @@ namespace CommonApi.InputValidators
     {
       // The && binds tighter than ||, so the shape check applies only to PipeInvert. Centerline
       // and OnBottom always take this branch, whatever the shape.
-      When(input => RefHeightLargerThanOrEqualToOd(input), () => { RuleFor(input => input.RefHeight).GreaterThanOrEqualTo(input => Convert.ToDouble(input.Od)); }).Otherwise(
+      When(input => RefHeightLargerThanOrEqualToOd(input), () => { RuleFor(input => input.ReferenceHeight).GreaterThanOrEqualTo(input => Convert.ToDouble(input.Diameter)); }).Otherwise(
       () =>
       {  
         // With no Od, the limit falls back to the first seabed profile elevation. ElevElefPairs
         // must then hold at least one entry, or the index throws.
-        When(input => input.Od.HasValue, () => { RuleFor(input => input.RefHeight).GreaterThan(input => (double)(input.Od + 1.0f)); })
-          .Otherwise(() => { RuleFor(input => input.RefHeight).GreaterThan(input => (double)input.ElevElefPairs[0].Elev); });
+        When(input => input.Diameter.HasValue, () => { RuleFor(input => input.ReferenceHeight).GreaterThan(input => (double)(input.Diameter + 1.0f)); })
+          .Otherwise(() => { RuleFor(input => input.ReferenceHeight).GreaterThan(input => (double)input.ElevElefPairs[0].Elev); });
       });
       // A null Od gives a limit of 0 here, so TrenchDepth must then be zero or negative.
-      When(input => TrenchDepthSmallerThanOrEqualToOd(input), () => { RuleFor(input => input.TrenchDepth).LessThanOrEqualTo(input => input.Od.HasValue ? Convert.ToDouble(input.Od) : 0.0); }).Otherwise(
+      When(input => TrenchDepthSmallerThanOrEqualToOd(input), () => { RuleFor(input => input.TrenchDepth).LessThanOrEqualTo(input => input.Diameter.HasValue ? Convert.ToDouble(input.Diameter) : 0.0); }).Otherwise(
       () =>
       {
         // EquilTrench only picks the rule. A null Od still yields a limit of 0, so TrenchDepth
         // must then be negative.
-        When(input => input.EquilTrench.HasValue, () => { RuleFor(input => input.TrenchDepth).LessThan(input => input.Od.HasValue ? (double)(input.Od + 1.0f) : 0.0); })
+        When(input => input.EquilTrench.HasValue, () => { RuleFor(input => input.TrenchDepth).LessThan(input => input.Diameter.HasValue ? (double)(input.Diameter + 1.0f) : 0.0); })
           .Otherwise(() => { RuleFor(input => input.TrenchDepth).LessThan(input => input.ElevElefPairs[0].Elev > 0 ? 0 : input.ElevElefPairs[0].Elev); });
       });
     }
@@ -60,7 +60,7 @@ namespace CommonApi.InputValidators
     {
       return input.PipeShape switch
       {
-        PipeShape.Circular => new CircularCrossSection(0.5 * input.Od!.Value),
+        PipeShape.Circular => new CircularCrossSection(0.5 * input.Diameter!.Value),
         PipeShape.ElliptVert or PipeShape.ElliptHorz => new EllipticalCrossSection((double)input.A,
           (double)input.B,
           (double)input.Orientation),
@@ -73,7 +73,7 @@ namespace CommonApi.InputValidators
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static bool ValidGenStabSoil(SoilType? soilType)
     {
-      return soilType is SoilType.ClayGenStab or SoilType.GravelGenstab or SoilType.SandGenStab or SoilType.SiltGenStab;
+      return soilType is SoilType.Clay or SoilType.Sand;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SoilTypeRule()
@@ -115,12 +115,12 @@ namespace CommonApi.InputValidators
     {
       // CrossSectionCalculator runs once in the condition and again in the rule, so each call
       // builds a new section.
-      When(input => CrossSectionCalculator(input) != null, () => { RuleFor(input => input.Wt + CrossSectionCalculator(input).A).GreaterThanOrEqualTo(0).When(input => ValidGenStabSoil(input.SoilType)); }).Otherwise(
+      When(input => CrossSectionCalculator(input) != null, () => { RuleFor(input => input.SteelWallThickness + CrossSectionCalculator(input).A).GreaterThanOrEqualTo(0).When(input => ValidGenStabSoil(input.SoilType)); }).Otherwise(
       () =>
       {
         // Circle area with radius (Od + 1) / 2. Od 1 gives radius 1 and area about 3.14, so Wt
         // must be at least -3.14.
-        RuleFor(input => input.Wt + (((float)input.Od + 1.0) * 0.5f) * (((float)input.Od + 1.0) * 0.5f) * 3.141592653589793)
+        RuleFor(input => input.SteelWallThickness + (((float)input.Diameter + 1.0) * 0.5f) * (((float)input.Diameter + 1.0) * 0.5f) * 3.141592653589793)
           .GreaterThanOrEqualTo(0)
           .When(input => ValidGenStabSoil(input.SoilType));
       });
@@ -153,12 +153,12 @@ namespace CommonApi.InputValidators
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void DisplacementCriterionRule()
     {
-      RuleFor(dto => dto.DisplacementCriterion).NotNull().WithMessage("Stability Criterion is empty");
+      RuleFor(dto => dto.StabilityModel).NotNull().WithMessage("Stability Criterion is empty");
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void DisplacementCriterionRuleSecond()
     {
-      RuleFor(dto => dto.DisplacementCriterion).NotNull().WithMessage("Stability Criterion is empty");
+      RuleFor(dto => dto.StabilityModel).NotNull().WithMessage("Stability Criterion is empty");
     }
   }
 }

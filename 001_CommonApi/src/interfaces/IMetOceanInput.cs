@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using lib.metOcean;
 using lib.enums;
 
 namespace CommonApi.interfaces
@@ -17,5 +19,23 @@ namespace CommonApi.interfaces
         /// </summary>
         DesignCondition? RpvCombinationEmpty { get; }
         DesignCondition? RpvCombinationOperation { get; }
+        double? CurrentDir { get; }
+        string CurrentOmni { get; }
+        int? NumberOfSoilLayers { get; }
+        List<MetOceanDirectionalInput> DirectionalWave { get; }
+        List<MetOceanDirectionalInput> DirectionalCurrent { get; }
+        List<MetOceanDirectionalInput> DirectionalWind { get; }
+        WaveInput Wave { get; }
+        bool? SaveCurrDir { get; }
+        bool? CurrentDeptAverated { get; }
+        bool? MduCurrentForceDiscard { get; }
+        /// <summary>
+        /// One current and wave value pair for the maximum and one for the minimum design
+        /// condition, the same in every direction.
+        /// </summary>
+        double? CdMax { get; }
+        double? WdMax { get; }
+        double? CdMin { get; }
+        double? WdMin { get; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using lib.pipe;
 using lib.enums;
 
 namespace CommonApi.interfaces
@@ -21,5 +23,13 @@ namespace CommonApi.interfaces
         /// The only settable member, so a calculation can change it after the input is built.
         /// </summary>
         InitialCondition? InitialCondition { get; set; }
+        /// <summary>
+        /// The custom layers that the thickness and density arrays define.
+        /// </summary>
+        List<CustomLayer> CustomLayers { get; }
+        List<Content> Cont { get; }
+        double? WallTensileStrength { get; }
+        double? WallYieldStrength { get; }
+        double? LongTca { get; }
     }
 }

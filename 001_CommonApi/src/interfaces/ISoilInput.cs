@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using lib.enums;
 
 namespace CommonApi.interfaces
@@ -16,5 +17,11 @@ namespace CommonApi.interfaces
         double? DryUnitSoilWeight { get; }
         double? UndrainedShearStrengthClay { get; }
         double? UserDefinedAdditionalPenetration { get; }
+        double? Dtc { get; }
+        double? DispStiffCoef { get; }
+        double? IntFriction { get; }
+        List<double> Referencee { get; }
+        double? ResultSlopeTrench { get; }
+        double? InterfSlopeTrench { get; }
     }
 }

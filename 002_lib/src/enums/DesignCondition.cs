@@ -13,5 +13,7 @@ public enum DesignCondition {
 	Rpv1And100Year,
 	Rpv10And10Year,
 	Rpv10And100Year,
-	Rpv100And100Year
+	Rpv100And100Year,
+	Max,
+	Min
 }

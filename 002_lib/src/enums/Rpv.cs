@@ -7,5 +7,6 @@ namespace lib.enums;
 public enum Rpv {
 	Rpv1,
 	Rpv10,
-	Rpv100
+	Rpv100,
+	Rpv50
 }

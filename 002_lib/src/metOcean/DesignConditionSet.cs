@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using lib.enums;
 using lib.metOcean.current;
@@ -48,5 +49,19 @@ namespace lib.metOcean
             _cdRpv = cdRpv;
             _wdRpv = wdRpv;
         }
+
+        /// <summary>
+        /// A set given by its per-direction input values instead of current and wave data, which
+        /// stay null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DesignConditionSet(DesignCondition designCondition)
+        {
+            DesignCondition = designCondition;
+        }
+
+        public DesignCondition? DesignCondition { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public List<MetOceanDirectionalInput> MetOceanDirectionalInput { [MethodImpl(MethodImplOptions.NoInlining)] get; } = new();
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using lib.enums;
 
 namespace lib.metOcean
 {
@@ -65,6 +67,57 @@ namespace lib.metOcean
             _TpRpV = null;
         }
 
+        /// <summary>
+        /// Current and wave come from the same direction.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MetOceanDirectionalInput(double? direction) : this()
+        {
+            _currentDirection = direction;
+            _waveDirection = direction;
+        }
+
+        /// <summary>
+        /// The current and wave values of each design condition, by condition.
+        /// </summary>
+        public Dictionary<DesignCondition, MetOceanPairInput> DesignConditionInputs { [MethodImpl(MethodImplOptions.NoInlining)] get; } = new();
+
+        /// <summary>
+        /// Sets, or replaces, the values of one design condition.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateDesignConditionSetDirectionalInput(DesignCondition designCondition, MetOceanPairInput pair)
+        {
+            DesignConditionInputs[designCondition] = pair;
+        }
+
+        public string TotabSgn { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+        public string DirFlag { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+        public double? RefDepth { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+        public bool SaveInputFile { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+    }
+
+    /// <summary>
+    /// The current and wave values of one design condition with their return periods.
+    /// </summary>
+    public class MetOceanPairInput
+    {
+        public double? Cd { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public double? Wd { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Rpv CdRpv { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Rpv WdRpv { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MetOceanPairInput(double? cd, double? wd, Rpv cdRpv, Rpv wdRpv)
+        {
+            Cd = cd;
+            Wd = wd;
+            CdRpv = cdRpv;
+            WdRpv = wdRpv;
+        }
     }
 
     public static class MetOceanLib

@@ -15,7 +15,7 @@ namespace lib.pipe
     /// A steel pipe cross-section with field joint, custom, concrete and marine growth layers.
     /// Weight and diameter are recomputed on every access.
     /// </summary>
-    public class PipeData:ICrossSection
+    public partial class PipeData:ICrossSection
     {
         private readonly double _steelInnerDiameter;
         private readonly double _steelWallThickness;

@@ -11,7 +11,7 @@ namespace lib.pipe
     /// An umbilical described by its clean diameter and density plus a marine growth layer. Its
     /// weights are derived on every access.
     /// </summary>
-    public class UmbilicalData:ICrossSection
+    public partial class UmbilicalData:ICrossSection
     {
         private readonly double _umbilicalDiameterClean;
         private readonly double _umbilicalDensity;

@@ -1,0 +1,90 @@
+using System;
+using System.Runtime.CompilerServices;
+using lib.Interfaces;
+
+namespace lib.crossSections
+{
+    /// <summary>
+    /// A bare outline: its size and area. It carries no material, so asking it for a weight or a
+    /// density throws NotSupportedException.
+    /// </summary>
+    public abstract class OutlineCrossSection : ICrossSection
+    {
+        public abstract double A { get; }
+        public abstract double OuterDiameter { get; }
+        public double OuterDiameterClean => OuterDiameter;
+        public double SubmergedWeight => throw Bare();
+        public double SpecificWeight => throw Bare();
+        public double SubmergedWeightClean => throw Bare();
+        public double FluidDensityExternal => throw Bare();
+        public double MarineGrowthLayerThickness => 0;
+        public double MarineGrowthDensity => throw Bare();
+        public double SubmergedWeightMax() => throw Bare();
+        public double SubmergedWeightWaterFilled() => throw Bare();
+        public double Buoyancy() => throw Bare();
+
+        private static NotSupportedException Bare() => new NotSupportedException("A bare outline has no weight.");
+    }
+
+    /// <summary>
+    /// A circle of radius r.
+    /// </summary>
+    public class CircularCrossSection : OutlineCrossSection
+    {
+        private readonly double _r;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CircularCrossSection(double r)
+        {
+            _r = r;
+        }
+
+        public override double A => Math.PI * _r * _r;
+        public override double OuterDiameter => 2 * _r;
+    }
+
+    /// <summary>
+    /// An ellipse with semi-axes a and b, turned by orientation.
+    /// </summary>
+    public class EllipticalCrossSection : OutlineCrossSection
+    {
+        private readonly double _a;
+        private readonly double _b;
+
+        public double Orientation { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public EllipticalCrossSection(double a, double b, double orientation)
+        {
+            _a = a;
+            _b = b;
+            Orientation = orientation;
+        }
+
+        public override double A => Math.PI * _a * _b;
+        public override double OuterDiameter => 2 * Math.Max(_a, _b);
+    }
+
+    /// <summary>
+    /// A stadium with half-length a and half-width b: a rectangle capped by two half circles of
+    /// radius b, turned by orientation.
+    /// </summary>
+    public class StadiumCrossSection : OutlineCrossSection
+    {
+        private readonly double _a;
+        private readonly double _b;
+
+        public double Orientation { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StadiumCrossSection(double a, double b, double orientation)
+        {
+            _a = a;
+            _b = b;
+            Orientation = orientation;
+        }
+
+        public override double A => Math.PI * _b * _b + 4 * _b * (_a - _b);
+        public override double OuterDiameter => 2 * Math.Max(_a, _b);
+    }
+}
