@@ -1032,6 +1032,415 @@ namespace CommonApi
         }
 
         /// <summary>
+        /// Legacy spreadsheet values: undrained shear ratios, prestabilization margins, required
+        /// tensions and the tension materials with their nominal stresses.
+        /// </summary>
+        double? _nuUndrainedShearRatioBelowWaterTable;
+        public virtual double? NuUndrainedShearRatioBelowWaterTable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _nuUndrainedShearRatioBelowWaterTable; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _nuUndrainedShearRatioBelowWaterTable = value; }
+        }
+
+        double? _nuUndrainedShearRatioAboveWaterTable;
+        public virtual double? NuUndrainedShearRatioAboveWaterTable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _nuUndrainedShearRatioAboveWaterTable; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _nuUndrainedShearRatioAboveWaterTable = value; }
+        }
+
+        double? _prestabilizationMarginOne;
+        public virtual double? PrestabilizationMarginOne
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _prestabilizationMarginOne; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _prestabilizationMarginOne = value; }
+        }
+
+        double? _prestabilizationMarginTwo;
+        public virtual double? PrestabilizationMarginTwo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _prestabilizationMarginTwo; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _prestabilizationMarginTwo = value; }
+        }
+
+        double? _prestabilizationMarginThree;
+        public virtual double? PrestabilizationMarginThree
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _prestabilizationMarginThree; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _prestabilizationMarginThree = value; }
+        }
+
+        double? _prestabilizationMarginFour;
+        public virtual double? PrestabilizationMarginFour
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _prestabilizationMarginFour; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _prestabilizationMarginFour = value; }
+        }
+
+        double? _postloadRequiredInputThreePrestabilizedMarginOne;
+        public virtual double? PostloadRequiredInputThreePrestabilizedMarginOne
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _postloadRequiredInputThreePrestabilizedMarginOne; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _postloadRequiredInputThreePrestabilizedMarginOne = value; }
+        }
+
+        double? _postloadRequiredInputThreePrestabilizedMarginTwo;
+        public virtual double? PostloadRequiredInputThreePrestabilizedMarginTwo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _postloadRequiredInputThreePrestabilizedMarginTwo; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _postloadRequiredInputThreePrestabilizedMarginTwo = value; }
+        }
+
+        double? _postloadRequiredInputThreePrestabilizedMarginThree;
+        public virtual double? PostloadRequiredInputThreePrestabilizedMarginThree
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _postloadRequiredInputThreePrestabilizedMarginThree; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _postloadRequiredInputThreePrestabilizedMarginThree = value; }
+        }
+
+        double? _postloadRequiredInputTwoPrestabilizedMarginOne;
+        public virtual double? PostloadRequiredInputTwoPrestabilizedMarginOne
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _postloadRequiredInputTwoPrestabilizedMarginOne; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _postloadRequiredInputTwoPrestabilizedMarginOne = value; }
+        }
+
+        double? _postloadRequiredInputTwoPrestabilizedMarginTwo;
+        public virtual double? PostloadRequiredInputTwoPrestabilizedMarginTwo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _postloadRequiredInputTwoPrestabilizedMarginTwo; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _postloadRequiredInputTwoPrestabilizedMarginTwo = value; }
+        }
+
+        double? _postloadRequiredInputOnePrestabilizedMarginOne;
+        public virtual double? PostloadRequiredInputOnePrestabilizedMarginOne
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _postloadRequiredInputOnePrestabilizedMarginOne; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _postloadRequiredInputOnePrestabilizedMarginOne = value; }
+        }
+
+        double? _currentDesignPrestabilizedMarginOne;
+        public virtual double? CurrentDesignPrestabilizedMarginOne
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentDesignPrestabilizedMarginOne; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentDesignPrestabilizedMarginOne = value; }
+        }
+
+        double? _currentDesignPrestabilizedMarginTwo;
+        public virtual double? CurrentDesignPrestabilizedMarginTwo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentDesignPrestabilizedMarginTwo; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentDesignPrestabilizedMarginTwo = value; }
+        }
+
+        double? _currentDesignPrestabilizedMarginThree;
+        public virtual double? CurrentDesignPrestabilizedMarginThree
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentDesignPrestabilizedMarginThree; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentDesignPrestabilizedMarginThree = value; }
+        }
+
+        double? _waveDesignPrestabilizedMarginOne;
+        public virtual double? WaveDesignPrestabilizedMarginOne
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _waveDesignPrestabilizedMarginOne; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _waveDesignPrestabilizedMarginOne = value; }
+        }
+
+        double? _waveDesignPrestabilizedMarginTwo;
+        public virtual double? WaveDesignPrestabilizedMarginTwo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _waveDesignPrestabilizedMarginTwo; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _waveDesignPrestabilizedMarginTwo = value; }
+        }
+
+        double? _waveDesignPrestabilizedMarginThree;
+        public virtual double? WaveDesignPrestabilizedMarginThree
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _waveDesignPrestabilizedMarginThree; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _waveDesignPrestabilizedMarginThree = value; }
+        }
+
+        double? _tensionTwoStoneThickness;
+        public virtual double? TensionTwoStoneThickness
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionTwoStoneThickness; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionTwoStoneThickness = value; }
+        }
+
+        double? _tensionThreeStoneThickness;
+        public virtual double? TensionThreeStoneThickness
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionThreeStoneThickness; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionThreeStoneThickness = value; }
+        }
+
+        double? _tensionFourStoneThickness;
+        public virtual double? TensionFourStoneThickness
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionFourStoneThickness; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionFourStoneThickness = value; }
+        }
+
+        double? _powerLoadTensionRequired;
+        public virtual double? PowerLoadTensionRequired
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _powerLoadTensionRequired; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _powerLoadTensionRequired = value; }
+        }
+
+        double? _lowWaterLoadTensionRequired;
+        public virtual double? LowWaterLoadTensionRequired
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _lowWaterLoadTensionRequired; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _lowWaterLoadTensionRequired = value; }
+        }
+
+        double? _lowWaterBarrierTensionRequired;
+        public virtual double? LowWaterBarrierTensionRequired
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _lowWaterBarrierTensionRequired; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _lowWaterBarrierTensionRequired = value; }
+        }
+
+        double? _lowWaterIceLoadTensionRequired;
+        public virtual double? LowWaterIceLoadTensionRequired
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _lowWaterIceLoadTensionRequired; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _lowWaterIceLoadTensionRequired = value; }
+        }
+
+        double? _currentTensionRequired;
+        public virtual double? CurrentTensionRequired
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _currentTensionRequired; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _currentTensionRequired = value; }
+        }
+
+        double? _waveTensionRequired;
+        public virtual double? WaveTensionRequired
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _waveTensionRequired; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _waveTensionRequired = value; }
+        }
+
+        double? _referenceWaterFlowVelocityCurrent;
+        public virtual double? ReferenceWaterFlowVelocityCurrent
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _referenceWaterFlowVelocityCurrent; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _referenceWaterFlowVelocityCurrent = value; }
+        }
+
+        double? _referenceWaterFlowVelocityWave;
+        public virtual double? ReferenceWaterFlowVelocityWave
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _referenceWaterFlowVelocityWave; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _referenceWaterFlowVelocityWave = value; }
+        }
+
+        string _tensionPrefabricationCompanyName;
+        public virtual string TensionPrefabricationCompanyName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionPrefabricationCompanyName; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionPrefabricationCompanyName = value; }
+        }
+
+        string _tensionPrefabricationCompanyName2;
+        public virtual string TensionPrefabricationCompanyName2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionPrefabricationCompanyName2; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionPrefabricationCompanyName2 = value; }
+        }
+
+        double? _tensionOneNominalStress;
+        public virtual double? TensionOneNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionOneNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionOneNominalStress = value; }
+        }
+
+        double? _tensionTwoNominalStress;
+        public virtual double? TensionTwoNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionTwoNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionTwoNominalStress = value; }
+        }
+
+        double? _tensionThreeNominalStress;
+        public virtual double? TensionThreeNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionThreeNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionThreeNominalStress = value; }
+        }
+
+        double? _tensionFourNominalStress;
+        public virtual double? TensionFourNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionFourNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionFourNominalStress = value; }
+        }
+
+        double? _lowWaterLoadTensionUpperLimit;
+        public virtual double? LowWaterLoadTensionUpperLimit
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _lowWaterLoadTensionUpperLimit; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _lowWaterLoadTensionUpperLimit = value; }
+        }
+
+        double? _tensionFiveNominalStress;
+        public virtual double? TensionFiveNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionFiveNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionFiveNominalStress = value; }
+        }
+
+        double? _tensionSixNominalStress;
+        public virtual double? TensionSixNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionSixNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionSixNominalStress = value; }
+        }
+
+        double? _tensionSevenNominalStress;
+        public virtual double? TensionSevenNominalStress
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionSevenNominalStress; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionSevenNominalStress = value; }
+        }
+
+        bool? _isTwoPossible;
+        public virtual bool? IsTwoPossible
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _isTwoPossible; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _isTwoPossible = value; }
+        }
+
+        bool? _isThreePossible;
+        public virtual bool? IsThreePossible
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _isThreePossible; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _isThreePossible = value; }
+        }
+
+        bool? _isFourPossible;
+        public virtual bool? IsFourPossible
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _isFourPossible; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _isFourPossible = value; }
+        }
+
+        SlTensionMaterial? _tensionOneMaterial;
+        public virtual SlTensionMaterial? TensionOneMaterial
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionOneMaterial; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionOneMaterial = value; }
+        }
+
+        SlTensionMaterial? _tensionTwoMaterial;
+        public virtual SlTensionMaterial? TensionTwoMaterial
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionTwoMaterial; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionTwoMaterial = value; }
+        }
+
+        SlTensionMaterial? _tensionThreeMaterial;
+        public virtual SlTensionMaterial? TensionThreeMaterial
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _tensionThreeMaterial; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _tensionThreeMaterial = value; }
+        }
+
+        /// <summary>
         /// The layers the two custom layer arrays define, built anew on every read.
         /// </summary>
         [JsonIgnore]

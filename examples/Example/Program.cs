@@ -11,6 +11,7 @@ using lib.pipe;
 using lib.soil;
 using Microsoft.Office.Interop.Excel;
 using PiXl.ControlIO;
+using StableLinesLegacyIo.CaseFileReaders;
 
 namespace Example
 {
@@ -41,6 +42,16 @@ namespace Example
             var input = new InputData { Diameter = 0.5, ReferenceHeight = 0.3, HsReference = HsReference.Centerline, HsTrench = HsReference.Centerline, TrenchDepth = 0 };
             foreach (var error in new StableLinesValidator().Validate(input).Errors)
                 Console.WriteLine($"CommonApi: {error.PropertyName}: {error.ErrorMessage}");
+
+            // StableLinesLegacyIo: read the legacy case file given on the command line and print its fields.
+            if (args.Length > 0)
+            {
+                var caseFile = new CaseFile(new ViewModelBase());
+                new CaseFileReaderFactory(args[0]).Build().Read(caseFile);
+                foreach (var property in typeof(CaseFile).GetProperties())
+                    if (property.Name != nameof(CaseFile.Case))
+                        Console.WriteLine($"LegacyIo: {property.Name} = {property.GetValue(caseFile)}");
+            }
         }
     }
 }

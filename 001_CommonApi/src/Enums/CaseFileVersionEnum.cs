@@ -14,6 +14,11 @@ namespace CommonApi.Enums
         V1_8_0 = 3,
         Unknown = 4,
         Invalid = 5,
-        v2 = 6
+        v2 = 6,
+        // Legacy file generations; the member name is what a legacy text file holds.
+        Version15 = 7,
+        Version16 = 8,
+        Version17 = 9,
+        Version18 = 10
     }
 }

@@ -9,5 +9,7 @@ namespace lib.enums;
 [JsonConverter(typeof(StringEnumConverter))]
 public enum CrossSection {
 	Pipeline,
-	Umbilical
+	Umbilical,
+	OneDim,
+	TwoDim
 }

@@ -15,5 +15,9 @@ public enum DesignCondition {
 	Rpv10And100Year,
 	Rpv100And100Year,
 	Max,
-	Min
+	Min,
+	CurrentLoadsAtHighWatersTensionSlack,
+	CurrentLoadsAtHighWatersTensionTaut,
+	WaveLoadsAtHighWatersTensionSlack,
+	WaveLoadsAtHighWatersTensionTaut
 }

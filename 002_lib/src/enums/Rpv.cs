@@ -8,5 +8,8 @@ public enum Rpv {
 	Rpv1,
 	Rpv10,
 	Rpv100,
-	Rpv50
+	Rpv50,
+	Reference,
+	ReferenceRpvInput1,
+	ReferenceRpvInput2
 }

@@ -11,5 +11,11 @@ public enum SoilType {
 	Clay,
 	Sand,
 	Rock,
-	Coulomb
+	Coulomb,
+	VenstraSand13mmLimit0,
+	VenstraSand13mmLimit2,
+	VenstraSand13mmLimit4,
+	VenstraSand60mmLimit0,
+	VenstraSand60mmLimit2,
+	VenstraSand60mmLimit4
 }

@@ -11,5 +11,7 @@ public enum StabilityCriterion {
 	AbsoluteStability,
 	Displacement05D,
 	Displacement10D,
-	Intermediate
+	Intermediate,
+	Prestabilized,
+	Shields
 }

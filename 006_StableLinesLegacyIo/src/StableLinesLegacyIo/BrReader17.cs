@@ -184,9 +184,9 @@ namespace StableLinesLegacyIo
             vm.IsFourPossible = IsFourPossible(tension1Row8);
 
             // Row 10 takes precedence. Row 8 is used only where the row 10 parse yields null.
-            vm.TensionOneMaterial = Parse<SlTensionMaterial>(tension1Row10) ?? Parse<SlTensionMaterial>(tension1Row8);
-            vm.TensionTwoMaterial = Parse<SlTensionMaterial>(tension2Row10) ?? Parse<SlTensionMaterial>(tension2Row8);
-            vm.TensionThreeMaterial = Parse<SlTensionMaterial>(tension3Row10) ?? Parse<SlTensionMaterial>(tension3Row8);
+            vm.TensionOneMaterial = Parse<SlTensionMaterial?>(tension1Row10) ?? Parse<SlTensionMaterial?>(tension1Row8);
+            vm.TensionTwoMaterial = Parse<SlTensionMaterial?>(tension2Row10) ?? Parse<SlTensionMaterial?>(tension2Row8);
+            vm.TensionThreeMaterial = Parse<SlTensionMaterial?>(tension3Row10) ?? Parse<SlTensionMaterial?>(tension3Row8);
         }
 
         /// <summary>

@@ -29,6 +29,8 @@ namespace StableLinesLegacyIo.Conversion
             Add<DesignCondition?>(ParserFunctionsWeak.ToDesignConditionWeak);
             Add<CaseFileVersionEnum?>(ParserFunctionsWeak.ToCaseFileVersionWeak);
             Add<StableLinesVersionEnum?>(ParserFunctionsWeak.ToStableLinesVersionWeak);
+            Add<Rpv?>(ParserFunctionsWeak.GenericEnumParserWeak<Rpv>);
+            Add<SlTensionMaterial?>(ParserFunctionsWeak.ToTensionMaterialWeak);
         }
 
         /// <summary>

@@ -124,6 +124,14 @@ namespace StableLinesLegacyIo.Conversion
         }
 
         /// <summary>
+        /// Text that names no material gives null, so a caller can fall back to another cell.
+        /// </summary>
+        public static object ToTensionMaterialWeak(object value)
+        {
+            return value is string s && Enum.TryParse(s, out lib.enums.SlTensionMaterial material) ? material : null;
+        }
+
+        /// <summary>
         /// Returns the boxed T, so text that does not parse gives default(T) rather than null.
         /// </summary>
         public static object GenericEnumParserWeak<T>(object value) where T : struct
