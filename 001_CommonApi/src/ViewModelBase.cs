@@ -1441,6 +1441,29 @@ namespace CommonApi
         }
 
         /// <summary>
+        /// The asset the case belongs to, and the case file that holds this case; the case file
+        /// holds the view model in turn, so it is not saved with it.
+        /// </summary>
+        string _assetId;
+        public virtual string AssetId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _assetId; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _assetId = value; }
+        }
+
+        CaseFile _case;
+        [JsonIgnore]
+        public virtual CaseFile Case
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _case; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _case = value; }
+        }
+
+        /// <summary>
         /// The layers the two custom layer arrays define, built anew on every read.
         /// </summary>
         [JsonIgnore]

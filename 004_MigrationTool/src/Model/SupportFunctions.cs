@@ -44,7 +44,8 @@ namespace MigrationTool.Model
                 DeleteOldFile(fPath);
             }
 
-            var jsonSerializerSettings = JsonConvert.DefaultSettings();
+            // DefaultSettings is null unless the application sets it; fresh settings are used then.
+            var jsonSerializerSettings = JsonConvert.DefaultSettings?.Invoke() ?? new JsonSerializerSettings();
             jsonSerializerSettings.NullValueHandling = NullValueHandling.Include;
             jsonSerializerSettings.Formatting = Newtonsoft.Json.Formatting.Indented;
             
@@ -176,7 +177,7 @@ namespace MigrationTool.Model
         {
             switch (version)
             {
-                case StableLinesVersion.V1_7:
+                case StableLinesVersion.V17:
                     return new V1_7_CaseReader();
 
                 default:

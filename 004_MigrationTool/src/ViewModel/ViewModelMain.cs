@@ -194,7 +194,6 @@ namespace MigrationTool.ViewModel
                        $"{exc}");
                 StatusText = "Error occurred.";
                 StatusColour = Brushes.LightPink;
-                SetExportButtonToRunStatus();
                 OnRunCompleted();
             }
         }

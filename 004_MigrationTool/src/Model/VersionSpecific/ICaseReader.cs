@@ -14,8 +14,19 @@ namespace MigrationTool.Model.VersionSpecific
         /// </summary>
         /// <param name="sht">The source sheet.</param>
         /// <param name="row">The row to read.</param>
+        /// <param name="fullPathToFile">The workbook the sheet belongs to.</param>
         /// <returns>A full adjusted.</returns>
-        ViewModelBase ReadCase(DataTable sht, int row);
+        GdsCaseViewModel ReadCase(DataTable sht, int row, string fullPathToFile);
+
+        /// <summary>
+        /// Tells whether the sheet holds cases in the layout this reader reads.
+        /// </summary>
+        bool IsCasesPage(DataTable sht);
+
+        /// <summary>
+        /// Validates a case read by this reader.
+        /// </summary>
+        FluentValidation.Results.ValidationResult ValidateCase(GdsCaseViewModel c);
 
         /// <summary>
         /// Gets the sheets with parametric data.
