@@ -4,10 +4,12 @@ using CommonApi;
 using CommonApi.InputValidators;
 using lib.enums;
 using lib.generalizedStability.basic;
+using lib.generalizedStability.IterationCrossSection;
 using lib.metOcean;
 using lib.metOcean.current;
 using lib.metOcean.wave;
 using lib.pipe;
+using lib.Results;
 using lib.soil;
 using Microsoft.Office.Interop.Excel;
 using PiXl.ControlIO;
@@ -37,6 +39,13 @@ namespace Example
             var required = MaxWsMultiDirGenStab.ComplementaryDesignConditions(dc, dc, pipe, Soils.SandItems[0],
                 SoilType.Sand, 0.5, true).CriticalCombination.CriticalDirection.WsRequiredCrit.SubmergedWeightRequired;
             Console.WriteLine($"lib: required submerged weight {required:F2} kg/m");
+
+            // lib: the concrete thickness at which a made-up pipe in light water meets that weight.
+            var lightWaterPipe = new PipeData(0.5, 0.02, 7850, 1100, 0, 0, new List<double>(), new List<double>(),
+                0.05, 3040, 0, 0, 980, 980, InitialCondition.Waterfilled);
+            var concrete = SolveCrossSectionGenStab.SingleDesignCondition(dc, Soils.SandItems[0], SoilType.Sand, 980, 0.5,
+                true, new IterationSettingsPipeConcreteWt(lightWaterPipe)).CriticalDirection;
+            Console.WriteLine($"lib: concrete thickness {concrete.ConvergedStep?.Param:F3} m (converged: {concrete.Converged})");
 
             // CommonApi: validate a made-up case whose reference height is below its diameter.
             var input = new InputData { Diameter = 0.5, ReferenceHeight = 0.3, HsReference = HsReference.Centerline, HsTrench = HsReference.Centerline, TrenchDepth = 0 };

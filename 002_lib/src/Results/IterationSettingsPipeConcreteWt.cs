@@ -1,5 +1,6 @@
 namespace lib.Results
 {
+    using System;
     using System.Runtime.CompilerServices;
     using lib.enums;
     using lib.Interfaces;
@@ -21,6 +22,13 @@ namespace lib.Results
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IterationSettingsPipeConcreteWt(PipeData initialPipe)
         {
+            _initialPipe = initialPipe;
+            // The concrete thickness is searched, and permitted, from none up to the steel outer
+            // diameter.
+            _lowerSearchBoundary = 0;
+            _upperSearchBoundary = initialPipe.SteelInnerDiameter + 2 * initialPipe.SteelWallThickness;
+            _lowerPermitted = _lowerSearchBoundary;
+            _upperPermitted = _upperSearchBoundary;
         }
 
         public double LowerSearchBoundary
@@ -28,7 +36,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _lowerSearchBoundary;
             }
         }
 
@@ -37,7 +45,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _upperSearchBoundary;
             }
         }
 
@@ -46,7 +54,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _lowerPermitted;
             }
         }
 
@@ -55,7 +63,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _upperPermitted;
             }
         }
 
@@ -72,10 +80,15 @@ namespace lib.Results
             }
         }
 
+        /// <summary>
+        /// The initial pipe with a concrete coating param thick.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICrossSection Ws(double param)
         {
-            return null;
+            var ds = _initialPipe.SteelInnerDiameter + 2 * _initialPipe.SteelWallThickness;
+            return _initialPipe.DeepCopyWithNewConcreteWt(
+                _initialPipe.ConcreteDensity * Math.PI / 4 * ((ds + 2 * param) * (ds + 2 * param) - ds * ds));
         }
     }
 }

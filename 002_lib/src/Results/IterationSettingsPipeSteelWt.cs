@@ -1,5 +1,6 @@
 namespace lib.Results
 {
+    using System;
     using System.Runtime.CompilerServices;
     using lib.enums;
     using lib.Interfaces;
@@ -21,6 +22,13 @@ namespace lib.Results
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IterationSettingsPipeSteelWt(PipeData initialPipe)
         {
+            _initialPipe = initialPipe;
+            // The wall thickness is searched, and permitted, from a tenth to ten times the initial
+            // one.
+            _lowerSearchBoundary = initialPipe.SteelWallThickness / 10;
+            _upperSearchBoundary = initialPipe.SteelWallThickness * 10;
+            _lowerPermitted = _lowerSearchBoundary;
+            _upperPermitted = _upperSearchBoundary;
         }
 
         public double LowerSearchBoundary
@@ -28,7 +36,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _lowerSearchBoundary;
             }
         }
 
@@ -37,7 +45,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _upperSearchBoundary;
             }
         }
 
@@ -46,7 +54,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _lowerPermitted;
             }
         }
 
@@ -55,7 +63,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _upperPermitted;
             }
         }
 
@@ -72,10 +80,15 @@ namespace lib.Results
             }
         }
 
+        /// <summary>
+        /// The initial pipe with a steel wall param thick.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICrossSection Ws(double param)
         {
-            return null;
+            var di = _initialPipe.SteelInnerDiameter;
+            return _initialPipe.DeepCopyWithNewSteelWt(
+                _initialPipe.SteelDensity * Math.PI / 4 * ((di + 2 * param) * (di + 2 * param) - di * di));
         }
     }
 }

@@ -1,5 +1,6 @@
 namespace lib.Results
 {
+    using System;
     using System.Runtime.CompilerServices;
     using lib.enums;
     using lib.Interfaces;
@@ -21,6 +22,14 @@ namespace lib.Results
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IterationSettingsUmbilicalDensity(UmbilicalData initialUmbilical, SolverMethod method)
         {
+            _initialUmbilical = initialUmbilical;
+            _method = method;
+            // The density is searched, and permitted, from that of the surrounding fluid, where the
+            // umbilical weighs nothing, to ten times the initial one.
+            _lowerSearchBoundary = initialUmbilical.FluidDensityExternal;
+            _upperSearchBoundary = initialUmbilical.UmbilicalDensity * 10;
+            _lowerPermitted = _lowerSearchBoundary;
+            _upperPermitted = _upperSearchBoundary;
         }
 
         public double LowerSearchBoundary
@@ -28,7 +37,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _lowerSearchBoundary;
             }
         }
 
@@ -37,7 +46,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _upperSearchBoundary;
             }
         }
 
@@ -46,7 +55,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _lowerPermitted;
             }
         }
 
@@ -55,7 +64,7 @@ namespace lib.Results
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return _upperPermitted;
             }
         }
 
@@ -71,10 +80,13 @@ namespace lib.Results
             }
         }
 
+        /// <summary>
+        /// The initial umbilical with density param.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICrossSection Ws(double param)
         {
-            return null;
+            return _initialUmbilical.DeepCopyWithNewUmbilicalDensity(param);
         }
     }
 }

@@ -96,7 +96,7 @@ namespace lib.pipe
             get => _steelWallThickness;
         }
 
-        private double SteelDensity
+        internal double SteelDensity
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _steelDensity;
@@ -139,7 +139,7 @@ namespace lib.pipe
             get => _concreteLayerThickness;
         }
 
-        private double ConcreteDensity
+        internal double ConcreteDensity
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _concreteDensity;
