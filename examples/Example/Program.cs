@@ -47,6 +47,13 @@ namespace Example
                 true, new IterationSettingsPipeConcreteWt(lightWaterPipe)).CriticalDirection;
             Console.WriteLine($"lib: concrete thickness {concrete.ConvergedStep?.Param:F3} m (converged: {concrete.Converged})");
 
+            // lib: the steel wall thickness at which a made-up pipe is absolutely stable on sand.
+            var steel = lib.absoluteStability.IterationCrossSection.SolveCrossSectionAbStab.SingleDesignCondition(dc,
+                Soils.SandItems[0], SoilType.Sand, 1.1, true,
+                new IterationSettingsPipeSteelWt(new PipeData(0.5, 0.02, 7850, 1100, 0, 0, new List<double>(),
+                    new List<double>(), 0.05, 3040, 0, 0, 990, 990, InitialCondition.Waterfilled))).CriticalDirection;
+            Console.WriteLine($"lib: absolutely stable steel wall {steel.ConvergedStep?.Param:F4} m (converged: {steel.Converged})");
+
             // CommonApi: validate a made-up case whose reference height is below its diameter.
             var input = new InputData { Diameter = 0.5, ReferenceHeight = 0.3, HsReference = HsReference.Centerline, HsTrench = HsReference.Centerline, TrenchDepth = 0 };
             foreach (var error in new StableLinesValidator().Validate(input).Errors)

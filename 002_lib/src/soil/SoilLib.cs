@@ -7,7 +7,7 @@ namespace lib.soil
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double ContactForce(double submergedWeightPipe, double liftForce)
         {
-            return 0;
+            return submergedWeightPipe - liftForce;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -15,7 +15,7 @@ namespace lib.soil
             double userDefinedPenetration,
             double diameter)
         {
-            return 0;
+            return userDefinedPenetration / diameter;
         }
     }
 }

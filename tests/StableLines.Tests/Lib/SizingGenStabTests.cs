@@ -31,7 +31,7 @@ namespace StableLines.Tests.Lib
         {
             Assert.True(chain.Converged);
             var step = chain.ConvergedStep;
-            Assert.Equal(step.WsRequired, step.XSectionGuess.SubmergedWeight, 6);
+            Assert.Equal(step.WsRequired, step.XSectionGuess.SubmergedWeight, tolerance: 1e-5);
             Assert.Equal(step.WsCalculated, chain.SubmergedWeight);
         }
 

@@ -11,6 +11,14 @@ public interface IWsRequiredCalculatorAbStab {
 	double VerticalLoadReductionFactor { get; }
 	double InitialPenetration { get; }
 
+	/// <summary>
+	/// The calculator of the soil model: clay, sand, or friction alone for rock and Coulomb soil.
+	/// </summary>
 	static IWsRequiredCalculatorAbStab Make(enums.SoilType soilType, Interfaces.ICrossSection crossSection,
-		soil.SoilConstants soilConstants, double gammaSc) => throw new System.NotImplementedException();
+		soil.SoilConstants soilConstants, double gammaSc) => soilType switch {
+		enums.SoilType.Clay => new WsRequiredClayAbStab(crossSection, soilConstants, gammaSc),
+		enums.SoilType.Sand => new WsRequiredSandAbStab(crossSection, soilConstants, gammaSc),
+		enums.SoilType.Rock or enums.SoilType.Coulomb => new WsRequiredFrictionAbStab(crossSection, gammaSc),
+		_ => throw new exceptions.ModelInputOutsideValidRangeException(string.Empty)
+	};
 }
