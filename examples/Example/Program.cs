@@ -54,6 +54,12 @@ namespace Example
                     new List<double>(), 0.05, 3040, 0, 0, 990, 990, InitialCondition.Waterfilled))).CriticalDirection;
             Console.WriteLine($"lib: absolutely stable steel wall {steel.ConvergedStep?.Param:F4} m (converged: {steel.Converged})");
 
+            // lib: the first rows of an L vs Kc table (k, then L at 0.9 m, m and 1.1 m).
+            var lvsKc = lib.plots.LvsKcGenStab.TableOfLvsKc(pipe, dc.Wd.GetSingleDirWd(0), Soils.SandItems[0], SoilType.Sand,
+                0.5, 1, 1.2);
+            for (var row = 0; row < 3; row++)
+                Console.WriteLine($"lib: L vs Kc {lvsKc[row, 0]:F1} {lvsKc[row, 1]:F2} {lvsKc[row, 2]:F2} {lvsKc[row, 3]:F2}");
+
             // CommonApi: validate a made-up case whose reference height is below its diameter.
             var input = new InputData { Diameter = 0.5, ReferenceHeight = 0.3, HsReference = HsReference.Centerline, HsTrench = HsReference.Centerline, TrenchDepth = 0 };
             foreach (var error in new StableLinesValidator().Validate(input).Errors)

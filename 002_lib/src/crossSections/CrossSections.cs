@@ -20,7 +20,6 @@ namespace lib.crossSections
         public double MarineGrowthLayerThickness => 0;
         public double MarineGrowthDensity => throw Bare();
         public double SubmergedWeightMax() => throw Bare();
-        public double SubmergedWeightWaterFilled() => throw Bare();
         public double Buoyancy() => throw Bare();
 
         private static NotSupportedException Bare() => new NotSupportedException("A bare outline has no weight.");

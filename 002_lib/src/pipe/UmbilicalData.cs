@@ -166,15 +166,6 @@ namespace lib.pipe
         }
 
         /// <summary>
-        /// An umbilical holds no fluid, so its water-filled weight is its submerged weight.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public double SubmergedWeightWaterFilled()
-        {
-            return SubmergedWeight;
-        }
-
-        /// <summary>
         /// Uses only the clean diameter and external density. The umbilical density does not enter
         /// it.
         /// </summary>

@@ -36,14 +36,17 @@ namespace lib.plots
             // The header row holds the sorted diameter values, each shifted one column right.
             for (var j = 0; j < lWu.Count; j++) output[0, j + 1] = lWu[j];
 
-            for (var j = 0; j < rhoWu.Count; j++)
+            // Row j + 1 holds the concrete density rhoWu[j] and column i + 1 the outer diameter
+            // lWu[i]; each cell is the length for that pair.
+            for (var cell = 0; cell < rhoWu.Count * lWu.Count; cell++)
             {
-                // Only columns 0 and 1 of each data row are written. Every other cell stays null.
+                var j = cell / lWu.Count;
+                var i = cell % lWu.Count;
                 output[j + 1, 0] = rhoWu[j];
                 var outerDiameter = pipe.OuterDiameter;
                 // A fresh copy is made for each row, so the caller's pipe is never changed.
-                var localPipe = pipe.DeepCopyWithNewConcreteWt(wd.RhoW * Mathf.PiOver4 *
-                                                               (lWu[j] * lWu[j] - outerDiameter * outerDiameter));
+                var localPipe = pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * Mathf.PiOver4 *
+                                                               (lWu[i] * lWu[i] - outerDiameter * outerDiameter));
                             
                 double Lsingle(IWsRequiredCalculatorAbStab wsRequiredCalculator)
                 {
@@ -61,7 +64,7 @@ namespace lib.plots
                 }
 
                 // A new calculator is built for each row so it sees the copied pipe.
-                output[j + 1, 1] = Lsingle(IWsRequiredCalculatorAbStab.Make(soilType, localPipe, soil, gammaSc));
+                output[j + 1, i + 1] = Lsingle(IWsRequiredCalculatorAbStab.Make(soilType, localPipe, soil, gammaSc));
             }
 
             return output;

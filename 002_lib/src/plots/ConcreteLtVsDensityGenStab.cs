@@ -40,8 +40,12 @@ namespace lib.plots
                 output[0,j + 1] = lWu[j];
             }
 
-            for (var j = 0; j < rhoWu.Count; j++)
+            // Row j + 1 holds the concrete density rhoWu[j] and column i + 1 the outer diameter
+            // lWu[i]; each cell is the length for that pair.
+            for (var cell = 0; cell < rhoWu.Count * lWu.Count; cell++)
             {
+                var j = cell / lWu.Count;
+                var i = cell % lWu.Count;
                 // Tr and Tw both take the same peak period, so the two values are always equal.
                 double tu = wd.TpInput; // wave period taken as Tr for current analysis
                 double tau = wd.TpInput; // wave period taken as Tw for current analysis
@@ -49,11 +53,10 @@ namespace lib.plots
                 output[j + 1, 0] = rhoWu[j];
                 var outerDiameter = pipe.OuterDiameter;
                 PipeData localPipe =
-                    pipe.DeepCopyWithNewConcreteWt(wd.RhoW * Mathf.PiOver4 *
-                                                   (lWu[j] * lWu[j] - outerDiameter * outerDiameter));
+                    pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * Mathf.PiOver4 *
+                                                   (lWu[i] * lWu[i] - outerDiameter * outerDiameter));
 
-                // Rows whose water-filled weight is negative infinity are skipped, and their
-                // length cell stays null.
+                // Cells whose water-filled weight is negative infinity are skipped and stay null.
                 if (double.IsNegativeInfinity(localPipe.SubmergedWeightWaterFilled()))
                     continue;
                 
@@ -77,18 +80,18 @@ namespace lib.plots
                         .L;
                 }
 
-                // A NumberTooLargeException in one row leaves only that cell null, and the sweep
-                // goes on with the next density.
+                // A NumberTooLargeException leaves only that cell null, and the sweep goes on with
+                // the next one.
                 try
                 {
                     
-                    lWu[j] = lWu[j] < 0 ? 0 : lWu[j];
-                    output[j + 1, 1] = Lsingle(IWsRequiredCalculatorGenStab.Make(soilType, localPipe, soil,
-                        pipe.SubmergedWeightWaterFilled()));
+                    lWu[i] = lWu[i] < 0 ? 0 : lWu[i];
+                    output[j + 1, i + 1] = Lsingle(IWsRequiredCalculatorGenStab.Make(soilType, localPipe, soil,
+                        lateralDisplacement));
                 }
                 catch (NumberTooLargeException)
                 {
-                    output[j + 1, 1] = null;
+                    output[j + 1, i + 1] = null;
                 }
             }
 

@@ -23,21 +23,20 @@ namespace lib.plots
             double kCrit, double mCrit)
         {
             var kList = InputsForPlotting.K(kCrit);
-            // The water-filled weight of the cross-section is used as the calculator's reference
-            // weight.
+            // Each curve's calculator is built for the allowed lateral displacement.
             var lLow = Lsingle(
                 IWsRequiredCalculatorGenStab.Make(
-                    soilType, crossSection, soil, crossSection.SubmergedWeightWaterFilled()),
+                    soilType, crossSection, soil, lateralDisplacementRatio),
                 crossSection.OuterDiameter,
                 kList, 0.9 * mCrit, crossSection.FluidDensityExternal, wd.TpInput, wd.TpInput);
             var l = Lsingle(
                 IWsRequiredCalculatorGenStab.Make(
-                    soilType, crossSection, soil, crossSection.SubmergedWeightWaterFilled()),
+                    soilType, crossSection, soil, lateralDisplacementRatio),
                 crossSection.OuterDiameter,
                 kList, mCrit, crossSection.FluidDensityExternal, wd.TpInput, wd.TpInput);
             var lHigh = Lsingle(
                 IWsRequiredCalculatorGenStab.Make(
-                    soilType, crossSection, soil, crossSection.SubmergedWeightWaterFilled()),
+                    soilType, crossSection, soil, lateralDisplacementRatio),
                 crossSection.OuterDiameter,
                 kList, 1.1 * mCrit, crossSection.FluidDensityExternal, wd.TpInput, wd.TpInput);
             var lvsKc = new LvsKcTable(kList, lLow, l, lHigh);

@@ -67,7 +67,7 @@ namespace lib.plots
 
                     output[j + 1, 1] =
                         lSingle(IWsRequiredCalculatorGenStab.Make(soilType, localUmb, soilConstants,
-                            localUmb.SubmergedWeight));
+                            lateralDisplacementRatio));
                 }
                 catch (NumberTooLargeException)
                 {

@@ -8,6 +8,11 @@ namespace lib.generalizedStability.basic;
 public interface IWsRequiredCalculatorGenStab {
 	WsResultsGenStab SubmergedWeightRequired(double uc, double uw, double tu, double tau);
 
+	/// <summary>
+	/// The calculator of the soil model for the cross-section and the allowed lateral displacement.
+	/// </summary>
 	static IWsRequiredCalculatorGenStab Make(enums.SoilType soilType, Interfaces.ICrossSection crossSection,
-		soil.SoilConstants soilConstants, double weight) => throw new System.NotImplementedException();
+		soil.SoilConstants soilConstants, double lateralDisplacementRatio) =>
+		SubmergedWeightCalculators.WsRequiredBuilderGenStab.Build(crossSection.OuterDiameter,
+			crossSection.FluidDensityExternal, soilConstants, soilType, lateralDisplacementRatio);
 }

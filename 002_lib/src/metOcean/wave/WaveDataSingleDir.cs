@@ -15,6 +15,7 @@ namespace lib.metOcean.wave
         private readonly double _stormDuration;
         private readonly double _angleVsNorth;
         private readonly double _lineAngle;
+        private readonly double _spreadingParameter;
 
         public double AngleVsNorth
         {
@@ -60,6 +61,7 @@ namespace lib.metOcean.wave
             _angleVsNorth = angleVsNorth;
             _lineAngle = lineAngle;
             _waterDepth = waterDepth;
+            _spreadingParameter = spreadingParameter;
             // The line angle goes in as the unbounded argument and the wave direction as the
             // reference, so swapping them changes the result.
             _alpha = MetOceanLib.FirstQuadrantRelativeAngle(_lineAngle, _angleVsNorth);

@@ -18,8 +18,14 @@ namespace lib.metOcean.wave
             return omega / k * (1 + kh2 / Math.Sinh(kh2)) / 2;
         }
 
-        public double RhoW => throw new NotImplementedException();
-
-        public double DirectionalSpreadingFactor => throw new NotImplementedException();
+        /// <summary>
+        /// The reduction of the wave loads for the spreading of the waves about their direction,
+        /// relative to the line.
+        /// </summary>
+        public double DirectionalSpreadingFactor
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => MetOceanLib.Rd(RelativeAngle * Math.PI / 180, _spreadingParameter);
+        }
     }
 }
