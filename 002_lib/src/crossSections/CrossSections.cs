@@ -43,47 +43,50 @@ namespace lib.crossSections
     }
 
     /// <summary>
-    /// An ellipse with semi-axes a and b, turned by orientation.
+    /// An outline of half-width a and half-height b, turned by orientation.
     /// </summary>
-    public class EllipticalCrossSection : OutlineCrossSection
+    public abstract class SemiAxesCrossSection : OutlineCrossSection
     {
-        private readonly double _a;
-        private readonly double _b;
+        protected readonly double SemiAxisA;
+        protected readonly double SemiAxisB;
 
         public double Orientation { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public EllipticalCrossSection(double a, double b, double orientation)
+        protected SemiAxesCrossSection(double a, double b, double orientation)
         {
-            _a = a;
-            _b = b;
+            SemiAxisA = a;
+            SemiAxisB = b;
             Orientation = orientation;
         }
 
-        public override double A => Math.PI * _a * _b;
-        public override double OuterDiameter => 2 * Math.Max(_a, _b);
+        public override double OuterDiameter => 2 * Math.Max(SemiAxisA, SemiAxisB);
+    }
+
+    /// <summary>
+    /// An ellipse with semi-axes a and b.
+    /// </summary>
+    public class EllipticalCrossSection : SemiAxesCrossSection
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public EllipticalCrossSection(double a, double b, double orientation) : base(a, b, orientation)
+        {
+        }
+
+        public override double A => Math.PI * SemiAxisA * SemiAxisB;
     }
 
     /// <summary>
     /// A stadium with half-length a and half-width b: a rectangle capped by two half circles of
-    /// radius b, turned by orientation.
+    /// radius b.
     /// </summary>
-    public class StadiumCrossSection : OutlineCrossSection
+    public class StadiumCrossSection : SemiAxesCrossSection
     {
-        private readonly double _a;
-        private readonly double _b;
-
-        public double Orientation { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StadiumCrossSection(double a, double b, double orientation)
+        public StadiumCrossSection(double a, double b, double orientation) : base(a, b, orientation)
         {
-            _a = a;
-            _b = b;
-            Orientation = orientation;
         }
 
-        public override double A => Math.PI * _b * _b + 4 * _b * (_a - _b);
-        public override double OuterDiameter => 2 * Math.Max(_a, _b);
+        public override double A => Math.PI * SemiAxisB * SemiAxisB + 4 * SemiAxisB * (SemiAxisA - SemiAxisB);
     }
 }
