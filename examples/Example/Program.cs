@@ -40,18 +40,16 @@ namespace Example
                 SoilType.Sand, 0.5, true).CriticalCombination.CriticalDirection.WsRequiredCrit.SubmergedWeightRequired;
             Console.WriteLine($"lib: required submerged weight {required:F2} kg/m");
 
-            // lib: the concrete thickness at which a made-up pipe in light water meets that weight.
-            var lightWaterPipe = new PipeData(0.5, 0.02, 7850, 1100, 0, 0, new List<double>(), new List<double>(),
-                0.05, 3040, 0, 0, 980, 980, InitialCondition.Waterfilled);
-            var concrete = SolveCrossSectionGenStab.SingleDesignCondition(dc, Soils.SandItems[0], SoilType.Sand, 980, 0.5,
-                true, new IterationSettingsPipeConcreteWt(lightWaterPipe)).CriticalDirection;
+            // lib: the concrete thickness at which a made-up empty pipe in sea water meets its required weight.
+            var emptyPipe = new PipeData(0.6, 0.02, 7850, 1100, 0, 0, new List<double>(), new List<double>(),
+                0.05, 3040, 0, 0, 0, 1025, InitialCondition.Waterfilled);
+            var concrete = SolveCrossSectionGenStab.SingleDesignCondition(dc, Soils.SandItems[0], SoilType.Sand, 1025, 0.5,
+                true, new IterationSettingsPipeConcreteWt(emptyPipe)).CriticalDirection;
             Console.WriteLine($"lib: concrete thickness {concrete.ConvergedStep?.Param:F3} m (converged: {concrete.Converged})");
 
-            // lib: the steel wall thickness at which a made-up pipe is absolutely stable on sand.
+            // lib: the steel wall thickness at which the same pipe is absolutely stable on sand.
             var steel = lib.absoluteStability.IterationCrossSection.SolveCrossSectionAbStab.SingleDesignCondition(dc,
-                Soils.SandItems[0], SoilType.Sand, 1.1, true,
-                new IterationSettingsPipeSteelWt(new PipeData(0.5, 0.02, 7850, 1100, 0, 0, new List<double>(),
-                    new List<double>(), 0.05, 3040, 0, 0, 990, 990, InitialCondition.Waterfilled))).CriticalDirection;
+                Soils.SandItems[0], SoilType.Sand, 1.1, true, new IterationSettingsPipeSteelWt(emptyPipe)).CriticalDirection;
             Console.WriteLine($"lib: absolutely stable steel wall {steel.ConvergedStep?.Param:F4} m (converged: {steel.Converged})");
 
             // lib: the first rows of an L vs Kc table (k, then L at 0.9 m, m and 1.1 m).

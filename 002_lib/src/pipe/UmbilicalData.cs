@@ -98,16 +98,16 @@ namespace lib.pipe
         }
 
         /// <summary>
-        /// Returns a copy with a larger clean diameter. The extra ring, weighted by (1000 −
-        /// external density), adds the requested weight.
+        /// Returns a copy with a larger clean diameter. The extra ring of umbilical material,
+        /// weighted by (umbilical density − external density), adds the requested weight.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UmbilicalData DeepCopyWithNewSubmergedWeight(double newSubmergedWeight)
         {
-            // The clean diameter is D' = √(W / (π/4 · (1000 − ρext)) + D²). When the term under
+            // The clean diameter is D' = √(W / (π/4 · (ρumb − ρext)) + D²). When the term under
             // the root is negative, Math.Sqrt returns NaN.
             return new UmbilicalData(
-                Math.Sqrt(newSubmergedWeight / (Mathf.PiOver4 * (1000 - FluidDensityExternal)) 
+                Math.Sqrt(newSubmergedWeight / (Mathf.PiOver4 * (UmbilicalDensity - FluidDensityExternal)) 
                           + OuterDiameterClean * OuterDiameterClean), UmbilicalDensity, 
                 MarineGrowthLayerThickness, MarineGrowthDensity, FluidDensityExternal);
         }

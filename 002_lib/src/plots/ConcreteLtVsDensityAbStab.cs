@@ -47,6 +47,9 @@ namespace lib.plots
                 // A fresh copy is made for each row, so the caller's pipe is never changed.
                 var localPipe = pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * Mathf.PiOver4 *
                                                                (lWu[i] * lWu[i] - outerDiameter * outerDiameter));
+                // A copy that gets no concrete thickness of zero or more leaves its cell null.
+                if (!(localPipe.ConcreteLayerThickness >= 0))
+                    continue;
                             
                 double Lsingle(IWsRequiredCalculatorAbStab wsRequiredCalculator)
                 {

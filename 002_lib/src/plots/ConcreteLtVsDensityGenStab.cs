@@ -56,8 +56,10 @@ namespace lib.plots
                     pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * Mathf.PiOver4 *
                                                    (lWu[i] * lWu[i] - outerDiameter * outerDiameter));
 
-                // Cells whose water-filled weight is negative infinity are skipped and stay null.
-                if (double.IsNegativeInfinity(localPipe.SubmergedWeightWaterFilled()))
+                // Cells whose water-filled weight is negative infinity, or whose copy gets no concrete
+                // thickness of zero or more, are skipped and stay null.
+                if (double.IsNegativeInfinity(localPipe.SubmergedWeightWaterFilled())
+                    || !(localPipe.ConcreteLayerThickness >= 0))
                     continue;
                 
                 double Lsingle(IWsRequiredCalculatorGenStab wsRequiredCalculator)

@@ -27,11 +27,22 @@ namespace StableLines.Tests.Lib
             Assert.Equal(0.04, thicker.SteelWallThickness, 9);
             Assert.Equal(pipe.OuterDiameter + 0.04, thicker.OuterDiameter, 9);
 
+            // Steel 157.83 + concrete 186.23 - displaced sea water 155.85 kg/m, the empty bore adding nothing.
+            var empty = new PipeData(0.3, 0.02, 7850, 1100, 0, 0, new List<double>(), new List<double>(), 0.05, 3040,
+                0.02, 1300, 0, 1025, InitialCondition.Waterfilled);
+            Assert.Equal(188.213, empty.SubmergedWeightClean, 3);
+            // 20 mm of marine growth adds (1300 - 1025)·π/4·(0.48² - 0.44²).
+            Assert.Equal(188.213 + 275 * Math.PI / 4 * 0.0368, empty.SubmergedWeight, 3);
+            // Over 0.7 m of every 12.2 m joint the coating (1100) takes the concrete's (3040) place.
+            var jointed = new PipeData(0.3, 0.02, 7850, 1100, 0.7, 12.2, new List<double>(), new List<double>(), 0.05, 3040,
+                0, 0, 0, 1025, InitialCondition.Waterfilled);
+            Assert.Equal(188.213 - 0.7 / 12.2 * 1940 * Math.PI / 4 * 0.078, jointed.SubmergedWeight, 3);
+
             var umbilical = new UmbilicalData(0.15, 2000, 0.01, 1400, 1025);
             Assert.Equal(0.17, umbilical.OuterDiameter, 12);
-            var heavier = umbilical.DeepCopyWithNewSubmergedWeight(-10);
-            // The added ring, weighted by (1000 - 1025), carries the requested weight.
-            Assert.Equal(-10, (heavier.OuterDiameterClean * heavier.OuterDiameterClean - 0.15 * 0.15) * Math.PI / 4 * -25, 9);
+            // The added ring of umbilical material carries the requested weight.
+            var heavier = umbilical.DeepCopyWithNewSubmergedWeight(10);
+            Assert.Equal(umbilical.SubmergedWeightClean + 10, heavier.SubmergedWeightClean, 9);
         }
 
         [Fact]
@@ -45,6 +56,8 @@ namespace StableLines.Tests.Lib
             // Deep water: tanh(kh) tends to 1; shallow water: to 0.
             Assert.Equal(1, new WaveTransferFunction(500).Gomega(2 * Math.PI / 5), 4);
             Assert.True(new WaveTransferFunction(1).Gomega(2 * Math.PI / 20) < 0.2);
+            var zerothMoment = new WaveSpectralMoments(3.3, 50).Moment(0, 4, 10);
+            Assert.True(double.IsFinite(zerothMoment) && zerothMoment > 0);
 
             var current = Current(1);
             Assert.Equal(1, current.VelocityAtPipe(0.5, false));

@@ -23,21 +23,28 @@ namespace StableLines.Tests.Lib
             new CurrentData(new List<CurrentDataSingleDir> { Current() }),
             new WaveData(new List<WaveDataSingleDir> { Wave(3) }), Rpv.Rpv10, Rpv.Rpv100);
 
-        private static PipeData Pipe(double fluidDensity) =>
-            new PipeData(0.5, 0.02, 7850, 1100, 0, 0, new List<double>(), new List<double>(), 0.05, 3040, 0, 0,
-                fluidDensity, fluidDensity, InitialCondition.Waterfilled);
+        private static IterationChain Size(IIterationSettings settings, SoilType soilType) =>
+            SolveCrossSectionAbStab.SingleDesignCondition(OneDirection(), Soil(soilType), soilType, 1.1, true, settings)
+                .CriticalDirection;
 
         [Theory]
         [InlineData(SoilType.Sand)]
         [InlineData(SoilType.Clay)]
-        public void SteelWallThickness_MakesThePipeAbsolutelyStable(SoilType soilType)
+        public void SteelWallThickness_MakesABuoyantPipeAbsolutelyStable(SoilType soilType)
         {
-            var chain = SolveCrossSectionAbStab.SingleDesignCondition(OneDirection(), Soil(soilType), soilType, 1.1, true,
-                new IterationSettingsPipeSteelWt(Pipe(990))).CriticalDirection;
-            Assert.True(chain.Converged);
-            var step = chain.ConvergedStep;
-            Assert.Equal(step.WsRequired, step.XSectionGuess.SubmergedWeight, tolerance: 1e-5);
-            Assert.IsType<WsResultsAbStab>(step.StabilityResults.WsRequiredCrit);
+            var settings = new IterationSettingsPipeSteelWt(EmptyPipe());
+            Assert.True(settings.Ws(settings.LowerSearchBoundary).SubmergedWeight < 0);
+            var chain = Size(settings, soilType);
+            AssertMeetsRequiredWeight(chain);
+            Assert.IsType<WsResultsAbStab>(chain.ConvergedStep.StabilityResults.WsRequiredCrit);
+        }
+
+        [Fact]
+        public void ConcreteThickness_MakesThePipeAbsolutelyStable()
+        {
+            var chain = Size(new IterationSettingsPipeConcreteWt(EmptyPipe()), SoilType.Sand);
+            AssertMeetsRequiredWeight(chain);
+            Assert.Equal(chain.ConvergedStep.Param, ((PipeData)chain.ConvergedStep.XSectionGuess).ConcreteLayerThickness, 9);
         }
 
         [Fact]
@@ -76,16 +83,6 @@ namespace StableLines.Tests.Lib
             var clayPenetration = ClayLib.InitialPenetrationRatioClay(18750, 0.5, 14000, 1000, 0);
             Assert.Equal(1 - 1.4 * clayPenetration, ClayLib.TotalLateralLoadReduction(18750, 0.5, 14000, 1000, 0, 0, 0, 0), 12);
             Assert.True(ClayLib.InitialPenetrationRatioClay(18750, 0.5, 14000, 2000, 0) > clayPenetration);
-        }
-
-        [Fact]
-        public void PipeThatCannotBeMadeStable_DoesNotConverge()
-        {
-            // In sea water the library's pipe weight stays negative, below any required weight.
-            var chain = SolveCrossSectionAbStab.SingleDesignCondition(OneDirection(), Soil(SoilType.Sand), SoilType.Sand, 1.1,
-                true, new IterationSettingsPipeSteelWt(Pipe(1025))).CriticalDirection;
-            Assert.False(chain.Converged);
-            Assert.Null(chain.ConvergedStep);
         }
     }
 }

@@ -18,15 +18,15 @@ namespace lib.metOcean.wave
         }
 
         /// <summary>
-        /// Integrates omega^n times the velocity spectrum from n·ωp/4 to 4(n+1)·ωp over 100 panels.
-        /// For n = 0 the lower limit is 0, where the Jonswap density divides by zero.
+        /// Integrates omega^n times the velocity spectrum from ωp/4 to 4(n+1)·ωp over 100 panels.
+        /// The lower limit stays above 0, where the Jonswap density divides by zero.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Moment(int n, double hs, double tp)
         {
             var spectralPeakFrequency = 2 * Math.PI / tp;
             var upper = spectralPeakFrequency * (n + 1) * 4;
-            var lowerBound = spectralPeakFrequency * n / 4;
+            var lowerBound = spectralPeakFrequency / 4;
 
             return Integrate.SimpsonWithDelegate(omegaX =>
             {

@@ -13,6 +13,9 @@ namespace lib.soil.clay
             double submergedWeightPipe,
             double liftForce)
         {
+            // A section whose submerged weight is zero or less rests on the seabed without penetrating it.
+            if (submergedWeightPipe <= 0)
+                return 0;
             // zpi/D = 0.0071 (G^0.3/κc)^3.2 + 0.062 (G^0.3/κc)^0.7 (DNV-RP-F109, 3.4.5)
             var ratio = Math.Pow(Gc(undrainedShearStrength, diameter, totalSubmergedWeight), 0.3) /
                         Kappa_c(undrainedShearStrength, diameter, submergedWeightPipe, liftForce);

@@ -12,6 +12,9 @@ namespace lib.soil.sand
             double maxSubmergedWeightPipe,
             double liftForce)
         {
+            // A section whose submerged weight is zero or less rests on the seabed without penetrating it.
+            if (maxSubmergedWeightPipe <= 0)
+                return 0;
             // zpi/D = 0.037 κs^-0.67 (DNV-RP-F109, 3.4.5)
             return 0.037 * Math.Pow(Kappa_s(submergedWeightUnitSoil, diameter, maxSubmergedWeightPipe, liftForce), -0.67);
         }
