@@ -5,14 +5,14 @@ namespace MigrationTool.Model
     public static class FileInfoExtensions
     {
         /// <summary>
-        /// True when the file cannot be opened for exclusive use, as when a workbook is open
-        /// elsewhere.
+        /// True when the file cannot be opened for exclusive reading, as when a workbook is open
+        /// elsewhere. A read-only file is not in use.
         /// </summary>
         public static bool IsFileLocked(this FileInfo file)
         {
             try
             {
-                using (file.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                using (file.Open(FileMode.Open, FileAccess.Read, FileShare.None))
                 {
                 }
             }

@@ -90,7 +90,7 @@ namespace MigrationTool.Model
             if (InvalidCases > 0)
             {
                 Logger.Info("Any invalid cases have been flagged with either warnings or errors. Details of all invalid cases");
-                Logger.Info("can be found further down in the log file.");
+                Logger.Info("can be found further up in the log file.");
                 Logger.Info($"\n");
             }
 

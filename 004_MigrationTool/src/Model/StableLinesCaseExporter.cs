@@ -92,19 +92,18 @@ namespace MigrationTool.Model
                 }
                 else
                 {
-                    // the validation result will automatically be logged, but we want to log it as info, not warn. Therefore,
-                    // log it as Info manually.
-                    LogListOfValidationErrorsAsInfo(validationResult);
+                    // Logged as Warn, which the threshold set above lets through, under the case's asset id.
+                    LogListOfValidationErrorsAsWarn(c.AssetId, validationResult);
                     InvalidCases++;
                 }
 
             }
         }
 
-        private static void LogListOfValidationErrorsAsInfo(FluentValidation.Results.ValidationResult infos)
+        private static void LogListOfValidationErrorsAsWarn(string assetId, FluentValidation.Results.ValidationResult infos)
         {
-            Logger.Info($"{SupportFunctions.CaseLogIndent}{infos.Errors.Count} validation error(s) were encountered:");
-            infos.Errors.Select(x => $"{SupportFunctions.ValidationResultLogIndent}{x.PropertyName}: {x.ErrorMessage}").ToList().ForEach(Logger.Info);
+            Logger.Warn($"{SupportFunctions.CaseLogIndent}Case {assetId}: {infos.Errors.Count} validation error(s) were encountered:");
+            infos.Errors.Select(x => $"{SupportFunctions.ValidationResultLogIndent}{x.PropertyName}: {x.ErrorMessage}").ToList().ForEach(Logger.Warn);
         }
     }
 }

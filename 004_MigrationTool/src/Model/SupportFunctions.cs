@@ -6,6 +6,7 @@ using MigrationTool.Model.VersionSpecific.V17;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace MigrationTool.Model
@@ -158,7 +159,7 @@ namespace MigrationTool.Model
 
         /// <summary>
         /// Blank cells arrive as DBNull and map to null, so a blank cell stays distinct from a
-        /// present value.
+        /// present value. Numbers are written in the invariant culture, as the readers parse them.
         /// </summary>
         public static string ReadString(object cell)
         {
@@ -167,7 +168,7 @@ namespace MigrationTool.Model
                 return null;
             }
 
-            return cell.ToString();
+            return Convert.ToString(cell, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
@@ -58,6 +59,10 @@ namespace StableLines.Tests.MigrationTool
             var messages = log.GetEvents().Select(e => e.RenderedMessage).ToList();
             Assert.Contains("Export Summary:", messages);
             Assert.Contains("\tInvalid cases:   1", messages);
+            // The invalid case's errors reach the log under its asset id, above the summary.
+            var details = messages.IndexOf("\t\t\tCase A-2: 1 validation error(s) were encountered:");
+            Assert.InRange(details, 0, messages.IndexOf("Export Summary:"));
+            Assert.StartsWith("\t\t\t\tReferenceHeight: ", messages[details + 1]);
             Assert.Equal("Completed successfully", messages.Last());
             Directory.Delete(folder, true);
         }
@@ -70,6 +75,40 @@ namespace StableLines.Tests.MigrationTool
             var main = new Main(new List<string> { file }, folder);
             main.ExportAllFiles();
             Assert.Equal((0, 0, 2), (main.ValidCases, main.InvalidCases, main.SkippedCases));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void CellsReadAlikeInEveryCulture()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            var file = Workbook(folder, "nordic", "V1.7", new object[] { null, "LineAngle" }, new object[] { "A-1", -30.5 });
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("nb-NO");
+            try
+            {
+                new Main(new List<string> { file }, folder).ExportAllFiles();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            var json = JObject.Parse(File.ReadAllText(Path.Combine(folder, "JsonOutput", "JSON_nordic_Case_A-1.json")));
+            Assert.Equal(-30.5, (double)json["Case"]["LineAngle"]);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ReadOnlyWorkbook_IsNotInUseAndIsExported()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            var file = Workbook(folder, "readonly", "V1.7", Header, new object[] { "A-1", 0.5, 1.0, "Centerline", "Centerline", 0.2 });
+            File.SetAttributes(file, FileAttributes.ReadOnly);
+            Assert.False(SupportFunctions.IsFileInUse(file));
+            var main = new Main(new List<string> { file }, folder);
+            main.ExportAllFiles();
+            Assert.Equal(1, main.ValidCases);
+            File.SetAttributes(file, FileAttributes.Normal);
             Directory.Delete(folder, true);
         }
 
