@@ -1,3 +1,6 @@
+// Stand-in for the stable-line engine's data, which exists nowhere in this code: the result plot,
+// its lines, profiles, soil and environment data, and the pipe and umbilical contexts, as plain
+// data holding only the members the calculators and context updaters call.
 using System.Collections.Generic;
 using System.Linq;
 using CommonApi.interfaces;

@@ -15,22 +15,22 @@ namespace CommonApi.InputValidators
         {
             RuleFor(x => x.TotabSgn)
                 .NotEmpty()
-                .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.TotabSgn), x.TotabSgn.SampleSingle(x.TotabSgn.First())));
+                .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.TotabSgn), x.TotabSgn.SampleSingle(x.TotabSgn?.FirstOrDefault() ?? default)));
 
             // DirFlag and RefDepth are checked only when the input file is saved and TotabSgn
             // holds no '$'.
             RuleFor(x => x.DirFlag)
                 .NotNull()
                 .NotEmpty()
-                .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.DirFlag), x.DirFlag.SampleSingle(x.DirFlag.First())))
-                .When(x => !x.TotabSgn.Any(c => c == '$') && x.SaveInputFile);
+                .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.DirFlag), x.DirFlag.SampleSingle(x.DirFlag?.FirstOrDefault() ?? default)))
+                .When(x => x.TotabSgn?.Any(c => c == '$') != true && x.SaveInputFile);
 
             // RefDepth must be zero or more; zero is accepted.
             RuleFor(x => x.RefDepth)
                 .NotNull()
                 .GreaterThanOrEqualTo(0)
                 .WithState(x => (DtoProperty.Num, nameof(MetOceanDirectionalInput.RefDepth), x.RefDepth.ToString()))
-                .When(x => !x.TotabSgn.Any(c => c == '$') && x.SaveInputFile);
+                .When(x => x.TotabSgn?.Any(c => c == '$') != true && x.SaveInputFile);
         }
     }
 }

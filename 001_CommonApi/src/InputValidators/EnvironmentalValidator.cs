@@ -38,8 +38,8 @@ namespace CommonApi.InputValidators
             RuleFor(x => x.DirectionalWind).Must(x => { return true; });
 
             // Wave.IsSample must be false, and is checked only when the directional wave holds a
-            // value that is not a sample.
-            RuleFor(x => x.Wave.IsSample).Empty().NotNull()
+            // value that is not a sample; a missing Wave fails it.
+            RuleFor(x => x.Wave == null || x.Wave.IsSample).Empty().NotNull().OverridePropertyName("Wave.IsSample")
                 .WithState(x => (DtoProperty.Label, "IsSample", "wave"))
                 .When(x => DtoUtility.HasNonSampleValue(x.DirectionalWave));
 

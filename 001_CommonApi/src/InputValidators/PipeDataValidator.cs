@@ -29,7 +29,7 @@ namespace CommonApi.InputValidators
                 });
             RuleFor(x => x.Cont)
                 .NotEmpty()
-                .WithState(x => ("Cont", nameof(x.Cont), x.Cont.Count.ToString()));
+                .WithState(x => ("Cont", nameof(x.Cont), x.Cont?.Count.ToString()));
             // Wall thickness, both strengths and coating thickness must all be strictly positive;
             // zero fails.
             RuleFor(x => x.SteelWallThickness)

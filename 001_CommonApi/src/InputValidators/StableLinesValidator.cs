@@ -19,10 +19,10 @@ namespace CommonApi.InputValidators
       When(input => RefHeightLargerThanOrEqualToOd(input), () => { RuleFor(input => input.ReferenceHeight).GreaterThanOrEqualTo(input => Convert.ToDouble(input.Diameter)); }).Otherwise(
       () =>
       {  
-        // With no Od, the limit falls back to the first seabed profile elevation. ElevElefPairs
-        // must then hold at least one entry, or the index throws.
+        // With no Od, the limit falls back to the first seabed profile elevation; a case without a
+        // seabed profile has no limit and fails the rule.
         When(input => input.Diameter.HasValue, () => { RuleFor(input => input.ReferenceHeight).GreaterThan(input => (double)(input.Diameter + 1.0f)); })
-          .Otherwise(() => { RuleFor(input => input.ReferenceHeight).GreaterThan(input => (double)input.ElevElefPairs[0].Elev); });
+          .Otherwise(() => { RuleFor(input => input.ReferenceHeight).GreaterThan(input => input.ElevElefPairs == null || input.ElevElefPairs.Count == 0 ? null : (double?)input.ElevElefPairs[0].Elev); });
       });
       // A null Od gives a limit of 0 here, so TrenchDepth must then be zero or negative.
       When(input => TrenchDepthSmallerThanOrEqualToOd(input), () => { RuleFor(input => input.TrenchDepth).LessThanOrEqualTo(input => input.Diameter.HasValue ? Convert.ToDouble(input.Diameter) : 0.0); }).Otherwise(
@@ -31,7 +31,7 @@ namespace CommonApi.InputValidators
         // EquilTrench only picks the rule. A null Od still yields a limit of 0, so TrenchDepth
         // must then be negative.
         When(input => input.EquilTrench.HasValue, () => { RuleFor(input => input.TrenchDepth).LessThan(input => input.Diameter.HasValue ? (double)(input.Diameter + 1.0f) : 0.0); })
-          .Otherwise(() => { RuleFor(input => input.TrenchDepth).LessThan(input => input.ElevElefPairs[0].Elev > 0 ? 0 : input.ElevElefPairs[0].Elev); });
+          .Otherwise(() => { RuleFor(input => input.TrenchDepth).LessThan(input => input.ElevElefPairs == null || input.ElevElefPairs.Count == 0 ? null : input.ElevElefPairs[0].Elev > 0 ? 0 : (double?)input.ElevElefPairs[0].Elev); });
       });
     }
     

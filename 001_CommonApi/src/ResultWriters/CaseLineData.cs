@@ -1,3 +1,6 @@
+// Stand-in for the case-line model, which exists nowhere in this code: the input sections, run
+// parameters and line formatting that the case-file result writers read, as plain data holding
+// only the members they call.
 namespace CommonApi.ResultWriters
 {
     using System.Collections.Generic;

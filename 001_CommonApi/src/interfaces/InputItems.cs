@@ -33,6 +33,6 @@ namespace CommonApi.interfaces
     /// </summary>
     public class WaveInput
     {
-        public bool? IsSample { get; set; }
+        public bool IsSample { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+// Stand-in for the stable-line engine's main-line iteration settings, which exist nowhere in this
+// code: the depth limits CommonApi's builders hand to it, as plain data.
 using System;
 using System.Runtime.CompilerServices;
 using lib.enums;

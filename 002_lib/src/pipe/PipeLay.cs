@@ -1,3 +1,6 @@
+// Stand-in for the pipe-lay model, which exists nowhere in this code: polygon elements, iteration
+// states and variables, and the lay members of PipeData and UmbilicalData, as plain data holding
+// only the members CommonApi's context updaters and builders call.
 using System;
 using System.Collections.Generic;
 using System.Linq;

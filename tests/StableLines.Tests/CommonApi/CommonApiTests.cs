@@ -58,8 +58,9 @@ namespace StableLines.Tests.CommonApi
             Assert.False(validator.Validate(input).IsValid);
             input.ReferenceHeight = 1.6;
             Assert.True(validator.Validate(input).IsValid);
-            // ... and above the first seabed elevation when it is not.
+            // ... and above the first seabed elevation when it is not; without a profile the case is invalid.
             input.Diameter = null;
+            Assert.Contains(validator.Validate(input).Errors, e => e.PropertyName == nameof(IStableLinesInput.ReferenceHeight));
             input.ElevElefPairs = new List<ElevElefPair> { new ElevElefPair { Elev = 2 } };
             Assert.False(validator.Validate(input).IsValid);
         }
@@ -77,9 +78,10 @@ namespace StableLines.Tests.CommonApi
             Assert.True(validator.Validate(input).IsValid);
             input.TrenchDepth = 1.6;
             Assert.False(validator.Validate(input).IsValid);
-            // Without one, the trench must stay below the seabed.
+            // Without one, the trench must stay below the seabed, and a case without a profile is invalid.
             input.EquilTrench = null;
             input.TrenchDepth = -0.5;
+            Assert.Contains(validator.Validate(input).Errors, e => e.PropertyName == nameof(IStableLinesInput.TrenchDepth));
             input.ElevElefPairs = new List<ElevElefPair> { new ElevElefPair { Elev = -0.2 } };
             Assert.True(validator.Validate(input).IsValid);
             input.TrenchDepth = 0.1;
@@ -94,12 +96,24 @@ namespace StableLines.Tests.CommonApi
         }
 
         [Fact]
-        public void PartValidators_EnvironmentAndCustomLayers()
+        public void PartValidators_ReportTheMistakesTheyCheckFor()
         {
             var input = new InputData { DirectionalWave = new List<MetOceanDirectionalInput> { new MetOceanDirectionalInput(90) }, Wave = new WaveInput { IsSample = false } };
             // An upper-thickness validator requires empty directional inputs; the plain one does not.
             Assert.Contains(new UpperThicknessValidator().Validate(input).Errors, e => e.PropertyName == nameof(IMetOceanInput.DirectionalWave));
-            Assert.DoesNotContain(new EnvironmentalValidator(false).Validate(input).Errors, e => e.PropertyName == nameof(IMetOceanInput.DirectionalWave));
+            Assert.Empty(new EnvironmentalValidator(false).Validate(input).Errors);
+            // Directional wave values need a wave input that is not a sample.
+            input.Wave = null;
+            Assert.Contains(new EnvironmentalValidator(false).Validate(input).Errors, e => e.PropertyName == "Wave.IsSample");
+
+            Assert.Contains(new PipeDataValidator().Validate(input).Errors, e => e.PropertyName == nameof(IPipeDataInput.Cont));
+            foreach (var totabSgn in new[] { "", null })
+            {
+                var errors = new DirectionalInputValidator()
+                    .Validate(new MetOceanDirectionalInput(90) { TotabSgn = totabSgn, SaveInputFile = true }).Errors;
+                Assert.Contains(errors, e => e.PropertyName == nameof(MetOceanDirectionalInput.TotabSgn));
+                Assert.Contains(errors, e => e.PropertyName == nameof(MetOceanDirectionalInput.DirFlag));
+            }
 
             var pipe = PipeCase();
             Assert.True(new CustomLayersValidator().Validate(pipe).IsValid);
