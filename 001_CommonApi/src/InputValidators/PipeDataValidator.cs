@@ -49,7 +49,7 @@ namespace CommonApi.InputValidators
             // At least one custom layer is needed.
             RuleFor(x => x.CustomLayers)
                 .NotEmpty()
-                .WithState(x => ((DtoProperty.Num, nameof(IPipeDataInput.CustomLayers), x.CustomLayers.Count.ToString())));
+                .WithState(x => ((DtoProperty.Num, nameof(IPipeDataInput.CustomLayers), x.CustomLayers?.Count.ToString())));
         }
     }
 }

@@ -58,13 +58,13 @@ namespace CommonApi.ResultWriters
             // contents treated as a pipe; its inner diameter is the umbilical outer diameter minus
             // twice that wall thickness.
             st.Append($@"
-WallThicknessData.01.Wt  {Main.Inp.RoundStaticUmbilical.ContentsAsPipe.WallThi.MapToCaseLines()}
+WallThicknessData.01.Wt  {Main.Inp.RoundStaticUmbilical.ContentsAsPipe.WallThi.MapToCaseLines(Main.Inp.RunParams.ForceUnitFactor)}
 WallThicknessData.01.Di  {(Main.Inp.RoundStaticUmbilical.OuterDiameter - 2 * Main.Inp.RoundStaticUmbilical.ContentsAsPipe.WallThi).MapToCaseLines(Main.Inp.RunParams.ForceUnitFactor)}
 ");
 
             var au = new ArcusData();
-            // Here OuterDiameter is written without the force unit factor, while DimIt, DimX, DimY
-            // and the masses use it.
+            // OuterDiameter, DimIt, DimX, DimY and the masses are written with the force unit
+            // factor.
             au.LinesInGroup1 = new[]
             {
 $@"
@@ -72,7 +72,7 @@ UmbSubSeaCrossVesselDimIT  {Main.Inp.RoundStaticUmbilical.DimIt.MapToCaseLines(M
 UmbSubSeadimX              {Main.Inp.RoundStaticUmbilical.DimX.MapToCaseLines(Main.Inp.RunParams.ForceUnitFactor)}
 UmbSubSeaDimY              {Main.Inp.RoundStaticUmbilical.DimY.MapToCaseLines(Main.Inp.RunParams.ForceUnitFactor)}
 
-OuterDiameter              {Main.Inp.RoundStaticUmbilical.OuterDiameter.MapToCaseLines()}
+OuterDiameter              {Main.Inp.RoundStaticUmbilical.OuterDiameter.MapToCaseLines(Main.Inp.RunParams.ForceUnitFactor)}
 Ei                         {Main.Inp.RoundStaticUmbilical.Ei.MapToCaseLines()}
 Ea                         {Main.Inp.RoundStaticUmbilical.Ea.MapToCaseLines()}
 Ca                         {Main.Inp.RoundStaticUmbilical.Ca.MapToCaseLines()}
