@@ -124,16 +124,14 @@ namespace lib.metOcean
     { // A number of core met ocean functions
 
         /// <summary>
-        /// The angle is in radians because it goes into Math.Cos. A zero angle returns 1 directly,
-        /// whatever the spreading parameter.
+        /// The angle is in radians because it goes into Math.Cos. A zero angle takes the formula's
+        /// own value, Γ(s/2 + 1)/Γ(s + 1)·2^s, so the factor is continuous at head-on waves.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double Rd(double angle, double spreadingParam)
         { // This wave reduction formula corresponds to Equation 4 of the paper
 
-            return angle == 0.0
-                ? 1.0
-                : MathNet.Numerics.SpecialFunctions.Gamma(spreadingParam / 2.0 + 1.0) // Numerator
+            return MathNet.Numerics.SpecialFunctions.Gamma(spreadingParam / 2.0 + 1.0) // Numerator
                   / MathNet.Numerics.SpecialFunctions.Gamma(spreadingParam + 1.0) // Denominator
                   * Math.Pow(2, spreadingParam)
                   * Math.Pow(Math.Abs(Math.Cos(angle / 2.0)), spreadingParam); // Extra exp is inside Abs().
@@ -142,8 +140,8 @@ namespace lib.metOcean
 
         /// <summary>
         /// Shifts the first angle by one turn toward the reference and returns the absolute
-        /// difference. For inputs 30 and 10 the shift gives -330 and then 30, so the result is 20.
-        /// For 10 and 30 it gives 370 and returns 340, so the result is not limited to 0 to 180.
+        /// difference. For inputs 30 and 10 the shift gives -330 and then 30, so the result is 20;
+        /// 10 and 30 are less than half a turn apart and also give 20. The result lies in 0 to 180.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double FirstQuadrantRelativeAngle(double unboundedAngleInDegrees,
@@ -152,7 +150,7 @@ namespace lib.metOcean
             if (unboundedAngleInDegrees > referenceAngleInDegrees)
                 unboundedAngleInDegrees -= 360;
 
-            if (referenceAngleInDegrees > unboundedAngleInDegrees)
+            if (referenceAngleInDegrees - unboundedAngleInDegrees > 180)
                 unboundedAngleInDegrees += 360;
 
             var relativeAngleInDegrees

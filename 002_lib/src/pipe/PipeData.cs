@@ -80,7 +80,7 @@ namespace lib.pipe
         public double SpecificWeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => CalculateSpecificWeight(MarineGrowthDensity);
+            get => CalculateSpecificWeight(MarineGrowthLayerThickness);
         }
 
 
@@ -311,14 +311,15 @@ namespace lib.pipe
         }
 
         /// <summary>
-        /// Depends on OuterDiameter, so it includes marine growth thickness whatever argument is
-        /// passed.
+        /// The weight of the section over the volume it displaces, in kg/m³: the submerged weight
+        /// per unit volume plus the external density. Depends on OuterDiameter, so it includes
+        /// marine growth thickness whatever argument is passed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double CalculateSpecificWeight(double marineGrowthWt)
         {
-            return (1000 - FluidDensityExternal) * CalculateSubmergedWeight(marineGrowthWt) *
-                   Mathf.PiOver4 * OuterDiameter * OuterDiameter;
+            return CalculateSubmergedWeight(marineGrowthWt) /
+                   (Mathf.PiOver4 * OuterDiameter * OuterDiameter) + FluidDensityExternal;
         }
         
         /// <summary>

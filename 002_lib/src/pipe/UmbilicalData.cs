@@ -133,24 +133,25 @@ namespace lib.pipe
         }
 
         /// <summary>
-        /// Recomputes SubmergedWeight and OuterDiameter each time it is read.
+        /// The weight of the section over the volume it displaces, in kg/m³: the submerged weight
+        /// per unit volume plus the external density. Recomputed each time it is read.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double CalculateSpecificWeight()
         {
-            return (1000 - FluidDensityExternal) * SubmergedWeight * Mathf.PiOver4 * OuterDiameter * OuterDiameter;
+            return SubmergedWeight / (Mathf.PiOver4 * OuterDiameter * OuterDiameter) + FluidDensityExternal;
         }
 
         /// <summary>
-        /// The marine growth ring uses (1000 − ρext) and the core uses (density − ρext). For
-        /// example, D = 0.1, OD = 0.12, density 2000 and ρext 1025 give (0.0044 × −25 + 0.01 × 975)
-        /// × π/4 ≈ 7.57.
+        /// The marine growth ring uses (marine growth density − ρext) and the core uses (density −
+        /// ρext). For example, D = 0.1, OD = 0.12, density 2000, marine growth 1300 and ρext 1025
+        /// give (0.0044 × 275 + 0.01 × 975) × π/4 ≈ 8.61.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double CalculateSubmergedWeight()
         {
             return ((OuterDiameter * OuterDiameter - OuterDiameterClean * OuterDiameterClean)
-                   * (1000 - FluidDensityExternal)
+                   * (MarineGrowthDensity - FluidDensityExternal)
                    + OuterDiameterClean * OuterDiameterClean * (UmbilicalDensity - FluidDensityExternal))
                    * Mathf.PiOver4;
         }

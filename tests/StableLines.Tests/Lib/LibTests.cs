@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using lib;
 using lib.database.minimumWeight;
 using lib.enums;
@@ -9,6 +10,7 @@ using lib.generalizedStability.basic.WsLib;
 using lib.interpolators;
 using lib.metOcean;
 using lib.metOcean.wave;
+using lib.Numerics.Solvers;
 using lib.pipe;
 using Xunit;
 using static StableLines.Tests.Lib.LibFixtures;
@@ -43,6 +45,9 @@ namespace StableLines.Tests.Lib
             // The added ring of umbilical material carries the requested weight.
             var heavier = umbilical.DeepCopyWithNewSubmergedWeight(10);
             Assert.Equal(umbilical.SubmergedWeightClean + 10, heavier.SubmergedWeightClean, 9);
+            // The specific weight is the weight over the displaced volume, marine growth at its own density.
+            Assert.Equal((0.01 * 2000 + 0.0044 * 1300) / 0.0144, new UmbilicalData(0.1, 2000, 0.01, 1300, 1025).SpecificWeight, 9);
+            Assert.Equal(empty.SubmergedWeight / (Math.PI / 4 * 0.48 * 0.48) + 1025, empty.SpecificWeight, 9);
         }
 
         [Fact]
@@ -58,6 +63,19 @@ namespace StableLines.Tests.Lib
             Assert.True(new WaveTransferFunction(1).Gomega(2 * Math.PI / 20) < 0.2);
             var zerothMoment = new WaveSpectralMoments(3.3, 50).Moment(0, 4, 10);
             Assert.True(double.IsFinite(zerothMoment) && zerothMoment > 0);
+            // Gamma enhances the spectrum at the peak; far from it only the Phillips constant's 1 - 0.287 ln γ remains.
+            double Enhancement(double omega) => new Jonswap(3.3).Density(4, 10, omega) / new Jonswap(1).Density(4, 10, omega);
+            Assert.Equal(3.3 * (1 - 0.287 * Math.Log(3.3)), Enhancement(2 * Math.PI / 10), 9);
+            Assert.Equal(1 - 0.287 * Math.Log(3.3), Enhancement(3 * 2 * Math.PI / 10), 9);
+
+            // Relative angles lie in 0 to 180, and the spreading factor is continuous at head-on waves.
+            Assert.Equal(20, MetOceanLib.FirstQuadrantRelativeAngle(10, 30));
+            Assert.Equal(20, MetOceanLib.FirstQuadrantRelativeAngle(30, 10));
+            Assert.Equal(MetOceanLib.Rd(1e-9, 2), MetOceanLib.Rd(0, 2), 9);
+            // Without spreading the integrand is 1, integrated over 90° in radians; below -90° there is nothing to integrate.
+            Assert.Equal(1 + Math.PI / 2, WaveReduction.Rd(0, 0), 6);
+            Assert.Equal(1, WaveReduction.Rd(0, -95), 12);
+            Assert.True(double.IsFinite(WaveReduction.Rd(2, 30)));
 
             var current = Current(1);
             Assert.Equal(1, current.VelocityAtPipe(0.5, false));
@@ -127,6 +145,11 @@ namespace StableLines.Tests.Lib
             // A table with one row per y line reads its first x.Count columns.
             Assert.Equal(SandDatabase.SandL10.ZValues[1, 2], SandDatabase.SandL10.GetC(2.15, 0.10), 12);
             Assert.Equal(3.611, SandDatabase.SandL10.GetC(1.0, 0.05), 12);
+            Assert.Equal(11.820, SandDatabase.SandL10.GetC(9.38, 0.5), 12);
+            // The clay tables' second coordinate is 1.5, between 1 and 2.3.
+            Assert.Equal(1.0952, ClayDatabase.Gc00556.GetKb(1.5, 1), 12);
+            // A sign change in the last subinterval is found, however the steps add up.
+            Assert.Equal(0.3, ZeroCrossingBracketing.FindIntervalsWithin(x => x - 0.29, 0, 0.3, 10).Single().xHigher);
             Assert.Throws<ArgumentException>(() => new TableInterpolatorFast(new[] { 1.0, 2.0 }, new[] { 1.0, 2.0, 3.0 },
                 new double[4, 4], serializable: true));
         }

@@ -48,7 +48,8 @@ namespace lib.Numerics.Integrators
                     "Simpsons rule requires uneven number of values. Current list contains " + values.Count);
 
             var noe = values.Count - 1;
-            var h = (high - low) / noe;
+            // A single value spans no panel, and its integral is 0.
+            var h = noe == 0 ? 0.0 : (high - low) / noe;
             var sumOdd = 0.0;
             var sumEven = 0.0;
             for (var i = 1; i < noe; i++)

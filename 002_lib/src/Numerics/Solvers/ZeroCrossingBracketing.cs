@@ -28,10 +28,10 @@ namespace lib.Numerics.Solvers
 
             for (var i = 1; i <= subdivisions; i++)
             {
-                var x1 = x0 + delta;
+                // The last step ends on upperBound itself, so floating-point drift cannot push it
+                // past the bound and drop the final subinterval.
+                var x1 = i == subdivisions ? upperBound : x0 + delta;
 
-                // Floating-point drift can push the last step just past upperBound, which silently
-                // drops the final subinterval.
                 if (x1 > upperBound) break; // Abort iteration
 
                 var fx1 = f(x1);

@@ -60,7 +60,7 @@ namespace lib.database.minimumWeight
                     { 1.1829, 1.1435, 1.1137, 1.1423, 1.2920 }
                 },
 
-                mCoordinates: new List<double> { 1, 15, 2.3, 11, 30 }
+                mCoordinates: new List<double> { 1, 1.5, 2.3, 11, 30 }
             );
         }
 
@@ -104,7 +104,7 @@ namespace lib.database.minimumWeight
                     { 1.1772, 1.1371, 1.1138, 1.1398, 1.2892 }
                 },
 
-                mCoordinates: new List<double> { 1, 15, 2.3, 11, 30 }
+                mCoordinates: new List<double> { 1, 1.5, 2.3, 11, 30 }
             );
         }
 
@@ -148,7 +148,7 @@ namespace lib.database.minimumWeight
                     { 1.1659, 1.1705, 1.2414, 1.2575, 1.3706 }
                 },
 
-                mCoordinates: new List<double> { 1, 15, 2.3, 11, 30 }
+                mCoordinates: new List<double> { 1, 1.5, 2.3, 11, 30 }
             );
         }
 
@@ -192,7 +192,7 @@ namespace lib.database.minimumWeight
                     { 1.2983, 1.3066, 1.3997, 1.4250, 1.5904 }
                 },
 
-                mCoordinates: new List<double> { 1, 15, 2.3, 11, 30 }
+                mCoordinates: new List<double> { 1, 1.5, 2.3, 11, 30 }
             );
         }
 
@@ -236,7 +236,7 @@ namespace lib.database.minimumWeight
                     { 1.5902, 1.6427, 1.6221, 1.6442, 1.7249 }
                 },
 
-                mCoordinates: new List<double> { 1, 15, 2.3, 11, 30 }
+                mCoordinates: new List<double> { 1, 1.5, 2.3, 11, 30 }
             );
         }
 
@@ -280,7 +280,7 @@ namespace lib.database.minimumWeight
                     { 1.5902, 1.6427, 1.6221, 1.6442, 1.7249 }
                 },
 
-                mCoordinates: new List<double> { 1, 15, 2.3, 11, 30 }
+                mCoordinates: new List<double> { 1, 1.5, 2.3, 11, 30 }
             );
         }
     }

@@ -18,13 +18,13 @@ namespace lib.metOcean.wave
         }
 
         /// <summary>
-        /// omegaX must be non-zero because of the fifth power and the peak ratio. No Beta term
-        /// appears, so only the Phillips constant carries gamma's effect here.
+        /// omegaX must be non-zero because of the fifth power and the peak ratio. Gamma is raised to
+        /// the Beta exponent, so it enhances the spectrum about the peak only.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Density(double hs, double tp, double omegaX)
             => PhillipsConstant(hs, tp) / Math.Pow(omegaX, 5)
-               * PeakEnhancementFactor(hs, tp)
+               * Math.Pow(PeakEnhancementFactor(hs, tp), Beta(tp, omegaX))
                * Math.Exp(-5.0 / 4.0 *
                           Math.Pow(SpectralPeakFrequency(tp) / omegaX, 4));
 
@@ -47,7 +47,7 @@ namespace lib.metOcean.wave
                         (2.0 * Math.Pow(SpectralWidthParam(tp, omegaX) * OmegaS(tp, omegaX), 2)));
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static double OmegaS(double tp, double omegaX) => omegaX * (2.0 * Math.PI / tp);
+        private static double OmegaS(double tp, double omegaX) => 2.0 * Math.PI / tp;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double PeakEnhancementFactor(double hs, double tp) => _gammaUserInput == 0

@@ -33,8 +33,8 @@ namespace lib.metOcean.wave
             // Generate range - anonymous function - could have been delegate
             double betaStart;
             // Outside ±90° with spreading above 0.4, integration runs over the full 0 to 90.
-            // Otherwise the upper limit is 90 + relAngle, which is 0 or negative when relAngle is
-            // -90 or below, giving no steps.
+            // Otherwise the upper limit is 90 + relAngle; when relAngle is -90 or below there are no
+            // steps and the integral is 0.
             if ((relAngle is < -90 or > 90) && spreadingParam > 0.4)  // Spreading should be ZERO
                 betaStart = 90;
             else
@@ -42,10 +42,11 @@ namespace lib.metOcean.wave
 
             // With a 0.001 step and betaStart of 90 this is 90000 steps, or 90001 integrand
             // evaluations.
-            var steps = (int)(betaStart / integrationResolution);
+            var steps = Math.Max((int)(betaStart / integrationResolution), 0);
             if (steps % 2 != 0) steps++; // Simpson's rule needs an even number of steps
 
-            // Grid points are in degrees. They are converted to radians only inside the integrand.
+            // Grid points are in degrees. They are converted to radians inside the integrand and for
+            // the integration limits.
             var range = Enumerable.Range(0, steps + 1)
                 .Select(i => (double)i * integrationResolution)
                 .ToArray();
@@ -53,7 +54,7 @@ namespace lib.metOcean.wave
             // ----------------------------------------------------
             // GAMMA 2D - integrand included in both beam and end-on Rd - corresponds to a symmetric function f(x) = f(-x)
             // ----------------------------------------------------
-            static double gamma2D(double beta, double relAngle, int spreadingParam, int scaleFunction)
+            static double gamma2D(double beta, double relAngle, int spreadingParam, double scaleFunction)
             {
                 return Math.Abs(
                     MathNet.Numerics.SpecialFunctions.Gamma(spreadingParam / 2.0 + 1.0)
@@ -76,12 +77,11 @@ namespace lib.metOcean.wave
                                Math.Pow(Math.Cos(relAngle * Math.PI / 360.0), spreadingParam) *
                                Math.Pow(Math.Cos(relAngle * Math.PI / 360.0), (2.0 * spreadingParam));
 
-            // FqBeta is truncated to int before it is used as the divisor. A value below 1 becomes
-            // 0 and divides by zero.
+            // FqBeta, the value at 90°, is the divisor as it is.
             double secondTerm = Integrate.SimpsonWithList(
-               range.Select(beta => gamma2D(beta * Math.PI / 180.0, relAngle * Math.PI / 180.0, (int)spreadingParam, (int)FqBeta)).ToList(),
+               range.Select(beta => gamma2D(beta * Math.PI / 180.0, relAngle * Math.PI / 180.0, (int)spreadingParam, FqBeta)).ToList(),
                0,
-               range.Max());
+               range.Max() * Math.PI / 180.0);
 
             return firstTerm + secondTerm;
 

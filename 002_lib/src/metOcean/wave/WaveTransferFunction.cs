@@ -19,7 +19,7 @@ namespace lib.metOcean.wave
                                                      Math.Pow(omegaX, 4.0) / Math.Pow(9.81, 2.0) *
                                                      Math.Pow(
                                                          1 /
-                                                         Math.Sinh(WaveNumber(omegaX) /
+                                                         Math.Sinh(WaveNumber(omegaX) *
                                                                              _waterDepth),
                                                          2.0);
 
