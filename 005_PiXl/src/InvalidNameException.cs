@@ -26,11 +26,10 @@ namespace PiXl
         }
 
         /// <summary>
-        /// The inner exception is accepted but not passed to the base, so InnerException stays null
-        /// here.
+        /// The inner exception is passed to the base and kept as InnerException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public InvalidNameException(string name, Exception innerException) 
+        public InvalidNameException(string name, Exception innerException) : base(null, innerException)
         {
             Name = name;
         }

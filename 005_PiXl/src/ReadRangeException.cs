@@ -71,17 +71,17 @@ namespace PiXl
         { }
 
         /// <summary>
-        /// Builds the default message from the cell; rng.Value2 must be non-null or GetType throws
-        /// while the exception is being constructed.
+        /// Builds the default message from the cell; an empty cell, whose Value2 is null, is named
+        /// a null value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         static string MyMsg(Microsoft.Office.Interop.Excel.Range rng, Type reqdtype)
         {
             // With no requested type the message names only the found type and the address.
             if (reqdtype == null)
-                return $"Cannot read a {rng.Value2.GetType()} from {rng.Address}.";
+                return $"Cannot read a {rng.Value2?.GetType().ToString() ?? "null value"} from {rng.Address}.";
 
-            return $"Cannot read a {rng.Value2.GetType()} as a {reqdtype} from {rng.Address}.";
+            return $"Cannot read a {rng.Value2?.GetType().ToString() ?? "null value"} as a {reqdtype} from {rng.Address}.";
             
         }
     }

@@ -50,6 +50,7 @@ namespace StableLines.Tests
             var cell = new MemoryRange("$B$2", "abc");
             Assert.Equal("Cannot read a System.String as a System.Double from $B$2.", new ReadRangeException(cell, typeof(double)).Message);
             Assert.Equal("Cannot read a System.String from $B$2.", new ReadRangeException(cell, null).Message);
+            Assert.Equal("Cannot read a null value as a System.Double from $B$2.", new ReadRangeException(new MemoryRange("$B$2", null), typeof(double)).Message);
             Assert.Equal("Cannot write value of 4.5 to $B$2.", new WriteRangeException(cell, "4.5").Message);
             Assert.Equal("Cannot write null value to $B$2.", new WriteRangeException(cell, null).Message);
             Assert.IsAssignableFrom<ExcelException>(new WriteRangeException(cell, 1, "custom"));
