@@ -127,7 +127,7 @@ namespace StableLinesLegacyIo
             string tension2Row10 = (string)row10[4 + 1];
             string tension3Row10 = (string)row10[4 + 2];
 
-            vm.LowWaterLoadTensionUpperLimit = (double?)ReadDouble(row10[5]);
+            vm.LowWaterLoadTensionUpperLimit = (double?)ReadDouble(row10[7]);
 
             vm.TensionFiveNominalStress = (double?)ReadDouble(row10[8]);
             vm.TensionSixNominalStress = (double?)ReadDouble(row10[9]);

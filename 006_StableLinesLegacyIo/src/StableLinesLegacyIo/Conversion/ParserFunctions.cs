@@ -62,11 +62,12 @@ namespace StableLinesLegacyIo.Conversion
 
             value = value.ToLower();
 
-            // Commas become dots before parsing. Example with en-US: "1,5" becomes "1.5" and
-            // parses to 1.5, while "1,234.5" becomes "1.234.5" and fails, giving null.
+            // Commas become the culture's decimal separator before parsing. Example with en-US:
+            // "1,5" becomes "1.5" and parses to 1.5, while "1,234.5" becomes "1.234.5" and fails,
+            // giving null.
             if (value.Contains(","))
             {
-                value = value.Replace(",", ".");
+                value = value.Replace(",", cultureInfo.NumberFormat.NumberDecimalSeparator);
                 // May be unused if culture is swedish
             }
 
@@ -148,7 +149,7 @@ namespace StableLinesLegacyIo.Conversion
 
                 if (converted.Contains(","))
                 {
-                    converted = converted.Replace(",", ".");
+                    converted = converted.Replace(",", cultureInfo.NumberFormat.NumberDecimalSeparator);
                     // May be unused if culture is swedish
                 }
 
