@@ -27,10 +27,8 @@ namespace lib.database
 
             var dlfTable = new[] { dlfTable1, dlfTable2 };
             // k=7.5 gives the midpoint of the two table values. k outside 5 to 10 extrapolates.
-            var dlf = ((dlfTable[0] - dlfTable[1]) / (coefficients[0] - coefficients[1])) * (k - coefficients[0]) +
-                      dlfTable[0];
-
-            return dlf;
+            return ((dlfTable[0] - dlfTable[1]) / (coefficients[0] - coefficients[1])) * (k - coefficients[0]) +
+                   dlfTable[0];
         }
     }
 }

@@ -176,7 +176,7 @@ namespace lib.metOcean
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double CalculateGamma(double hs, double tp)
         {
-            var gamma = hs < 3.6
+            return hs < 3.6
                         ? 5.0
                         : tp /
                            Math.Sqrt(hs) <= 3.6
@@ -184,7 +184,6 @@ namespace lib.metOcean
                                                             Math.Sqrt(hs) - 3.6)
                                        : Math.Exp(5.75 - 1.15 * (tp /
                                                              Math.Sqrt(hs)));
-            return gamma;
         }
 
     }

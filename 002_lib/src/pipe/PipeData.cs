@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Mathf = MathNet.Numerics.Constants;
 using lib.enums;
 using lib.Interfaces;
 
@@ -218,7 +217,7 @@ namespace lib.pipe
             // and W ≈ 256.5 give t ≈ 0.02.
             double newSteelThickness = (Math.Sqrt(
                                             SteelInnerDiameter * SteelInnerDiameter
-                                            + 4 * newSteelWt / Mathf.Pi / SteelDensity)
+                                            + 4 * newSteelWt / MathNet.Numerics.Constants.Pi / SteelDensity)
                                         - SteelInnerDiameter) / 2;
             return new PipeData(SteelInnerDiameter, newSteelThickness,
                 SteelDensity, FieldJointCoatingDensity,
@@ -241,7 +240,7 @@ namespace lib.pipe
             double newConcreteThickness = (
                 Math.Sqrt(
                     (SteelInnerDiameter + 2 * SteelWallThickness) * (SteelInnerDiameter + 2 * SteelWallThickness)
-                    + 4 * newConcreteWt / Mathf.Pi / ConcreteDensity)
+                    + 4 * newConcreteWt / MathNet.Numerics.Constants.Pi / ConcreteDensity)
                 - (SteelInnerDiameter + 2 * SteelWallThickness)) / 2;    
             return new PipeData(SteelInnerDiameter, SteelWallThickness,
                 SteelDensity, FieldJointCoatingDensity,
@@ -319,7 +318,7 @@ namespace lib.pipe
         private double CalculateSpecificWeight(double marineGrowthWt)
         {
             return CalculateSubmergedWeight(marineGrowthWt) /
-                   (Mathf.PiOver4 * OuterDiameter * OuterDiameter) + FluidDensityExternal;
+                   (MathNet.Numerics.Constants.PiOver4 * OuterDiameter * OuterDiameter) + FluidDensityExternal;
         }
         
         /// <summary>
@@ -330,7 +329,7 @@ namespace lib.pipe
         {
             var outerDiameter = CalculateOuterDiameter(marineGrowthWt);
             return CalculateUnitMassPipeSection(marineGrowthWt)
-                   - FluidDensityExternal * Mathf.PiOver4 * outerDiameter * outerDiameter;
+                   - FluidDensityExternal * MathNet.Numerics.Constants.PiOver4 * outerDiameter * outerDiameter;
         }
 
         /// <summary>
@@ -352,7 +351,7 @@ namespace lib.pipe
             }
 
             var outerDiameter = CalculateOuterDiameter(marineGrowthWt);
-            return Mathf.PiOver4 * (mass
+            return MathNet.Numerics.Constants.PiOver4 * (mass
                                     + ConcreteDensity * (OuterDiameterClean * OuterDiameterClean - diameter * diameter)
                                     + MarineGrowthDensity * (outerDiameter * outerDiameter
                                                              - OuterDiameterClean * OuterDiameterClean));
@@ -366,7 +365,7 @@ namespace lib.pipe
         {
             var outerDiameter = CalculateOuterDiameter(marineGrowthWt);
             return CalculateUnitMassFieldJointSection(marineGrowthWt)
-                   - FluidDensityExternal * Mathf.PiOver4 * outerDiameter * outerDiameter;
+                   - FluidDensityExternal * MathNet.Numerics.Constants.PiOver4 * outerDiameter * outerDiameter;
         }
         
         /// <summary>
@@ -378,7 +377,7 @@ namespace lib.pipe
         {
             var concreteInnerDiameter = OuterDiameterClean - 2 * ConcreteLayerThickness;
             return CalculateUnitMassPipeSection(marineGrowthWt)
-                   + (FieldJointCoatingDensity - ConcreteDensity) * Mathf.PiOver4
+                   + (FieldJointCoatingDensity - ConcreteDensity) * MathNet.Numerics.Constants.PiOver4
                    * (OuterDiameterClean * OuterDiameterClean - concreteInnerDiameter * concreteInnerDiameter);
         }
 
@@ -392,7 +391,7 @@ namespace lib.pipe
             return (
                        1000 - FluidDensityExternal
                    ) *
-                   Mathf.PiOver4 * OuterDiameterClean * OuterDiameterClean;
+                   MathNet.Numerics.Constants.PiOver4 * OuterDiameterClean * OuterDiameterClean;
         }
 
         /// <summary>
@@ -408,13 +407,13 @@ namespace lib.pipe
                     return (
                                1000 - FluidDensityExternal
                            ) *
-                           Mathf.PiOver4 * OuterDiameterClean * OuterDiameterClean;
+                           MathNet.Numerics.Constants.PiOver4 * OuterDiameterClean * OuterDiameterClean;
                     
                 case InitialCondition.Default:
                     return (
                                1000 - FluidDensityInternal
                            ) *
-                           Mathf.PiOver4 * OuterDiameterClean * OuterDiameterClean;
+                           MathNet.Numerics.Constants.PiOver4 * OuterDiameterClean * OuterDiameterClean;
                     
                 // Any other InitialCondition value throws.
                 default: throw new LambdaException();

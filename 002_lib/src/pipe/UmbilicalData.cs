@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Mathf = MathNet.Numerics.Constants;
 using lib.Interfaces;
 
 // ReSharper disable IdentifierTypo
@@ -107,7 +106,7 @@ namespace lib.pipe
             // The clean diameter is D' = √(W / (π/4 · (ρumb − ρext)) + D²). When the term under
             // the root is negative, Math.Sqrt returns NaN.
             return new UmbilicalData(
-                Math.Sqrt(newSubmergedWeight / (Mathf.PiOver4 * (UmbilicalDensity - FluidDensityExternal)) 
+                Math.Sqrt(newSubmergedWeight / (MathNet.Numerics.Constants.PiOver4 * (UmbilicalDensity - FluidDensityExternal)) 
                           + OuterDiameterClean * OuterDiameterClean), UmbilicalDensity, 
                 MarineGrowthLayerThickness, MarineGrowthDensity, FluidDensityExternal);
         }
@@ -129,7 +128,7 @@ namespace lib.pipe
             return (
                        1000 - FluidDensityExternal
                    ) *
-                   Mathf.PiOver4 * OuterDiameterClean * OuterDiameterClean;
+                   MathNet.Numerics.Constants.PiOver4 * OuterDiameterClean * OuterDiameterClean;
         }
 
         /// <summary>
@@ -139,7 +138,7 @@ namespace lib.pipe
         [MethodImpl(MethodImplOptions.NoInlining)]
         private double CalculateSpecificWeight()
         {
-            return SubmergedWeight / (Mathf.PiOver4 * OuterDiameter * OuterDiameter) + FluidDensityExternal;
+            return SubmergedWeight / (MathNet.Numerics.Constants.PiOver4 * OuterDiameter * OuterDiameter) + FluidDensityExternal;
         }
 
         /// <summary>
@@ -153,7 +152,7 @@ namespace lib.pipe
             return ((OuterDiameter * OuterDiameter - OuterDiameterClean * OuterDiameterClean)
                    * (MarineGrowthDensity - FluidDensityExternal)
                    + OuterDiameterClean * OuterDiameterClean * (UmbilicalDensity - FluidDensityExternal))
-                   * Mathf.PiOver4;
+                   * MathNet.Numerics.Constants.PiOver4;
         }
 
         /// <summary>
@@ -163,7 +162,7 @@ namespace lib.pipe
         private double CalculateSubmergedWeightClean()
         {
             return OuterDiameterClean * OuterDiameterClean * (UmbilicalDensity - FluidDensityExternal) *
-                   Mathf.PiOver4;
+                   MathNet.Numerics.Constants.PiOver4;
         }
 
         /// <summary>
@@ -176,7 +175,7 @@ namespace lib.pipe
             return (
                        1000 - FluidDensityExternal
                    ) *
-                   Mathf.PiOver4 * OuterDiameterClean * OuterDiameterClean;
+                   MathNet.Numerics.Constants.PiOver4 * OuterDiameterClean * OuterDiameterClean;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Mathf = MathNet.Numerics.Constants;
 using lib.absoluteStability.basic;
 using lib.enums;
 using lib.metOcean.current;
@@ -45,7 +44,7 @@ namespace lib.plots
                 output[j + 1, 0] = rhoWu[j];
                 var outerDiameter = pipe.OuterDiameter;
                 // A fresh copy is made for each row, so the caller's pipe is never changed.
-                var localPipe = pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * Mathf.PiOver4 *
+                var localPipe = pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * MathNet.Numerics.Constants.PiOver4 *
                                                                (lWu[i] * lWu[i] - outerDiameter * outerDiameter));
                 // A copy that gets no concrete thickness of zero or more leaves its cell null.
                 if (!(localPipe.ConcreteLayerThickness >= 0))

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Mathf = MathNet.Numerics.Constants;
 using lib.enums;
 using lib.generalizedStability.basic;
 using lib.metOcean.current;
@@ -53,7 +52,7 @@ namespace lib.plots
                 output[j + 1, 0] = rhoWu[j];
                 var outerDiameter = pipe.OuterDiameter;
                 PipeData localPipe =
-                    pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * Mathf.PiOver4 *
+                    pipe.DeepCopyWithNewConcreteDensity(rhoWu[j]).DeepCopyWithNewConcreteWt(rhoWu[j] * MathNet.Numerics.Constants.PiOver4 *
                                                    (lWu[i] * lWu[i] - outerDiameter * outerDiameter));
 
                 // Cells whose water-filled weight is negative infinity, or whose copy gets no concrete

@@ -57,7 +57,7 @@ namespace lib.generalizedStability.IterationCrossSection
             bool blCorrection)
         {
             //Brent's cross-Section method unless the settings ask for the secant method.
-            var result = iterationFunction.Method == enums.SolverMethod.Secant
+            return iterationFunction.Method == enums.SolverMethod.Secant
                 ? SecantMethod(cd, wd, iterationFunction, soil, soilType, fluidDensityExternal,
                     lateralDisplacementRatio, blCorrection)
                 : BrentsMethod(
@@ -70,11 +70,10 @@ namespace lib.generalizedStability.IterationCrossSection
                 lateralDisplacementRatio: lateralDisplacementRatio,
                 blCorrection: blCorrection
             );
-            return result;
         }
 
         /// <summary>
-        /// Brent search on the iteration parameter between the two thresholds of InitialGuess. The
+        /// Brent search on the iteration parameter between the settings' search boundaries. The
         /// error returned by Iterate is the function whose root is sought.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,7 +137,7 @@ namespace lib.generalizedStability.IterationCrossSection
 
 
         /// <summary>
-        /// Has the same shape as BrentsMethod but tags each step as MethodType.Secant.
+        /// Has the same shape as BrentsMethod but tags each step as SolverMethod.Secant.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static IterationChain SecantMethod(

@@ -48,7 +48,7 @@ namespace lib.metOcean.wave
             // Grid points are in degrees. They are converted to radians inside the integrand and for
             // the integration limits.
             var range = Enumerable.Range(0, steps + 1)
-                .Select(i => (double)i * integrationResolution)
+                .Select(i => i * integrationResolution)
                 .ToArray();
 
             // ----------------------------------------------------

@@ -47,14 +47,13 @@ namespace lib.generalizedStability.basic.SubmergedWeightCalculators
 
 
 
-            double tauT = _tauT;
 
             // Significant weight parameter using linear interpolation
             var w10 = WsLibGenStab.SignificantWeightParameter_GenStabIntermediate(
                 lStable,
                 l10,
                 tau: tau,
-                tauT: tauT,
+                tauT: _tauT,
                 displacementCriterion: _lateralDisplacementRatio);
 
 

@@ -170,11 +170,9 @@ namespace lib.generalizedStability.basic.WsLib
             // At tau = tauT the second term vanishes and the result is
             // lStable/displacementCriterion; at tau = 10 it is l10. Each unit of tau away from
             // tauT shifts it by (l10 - lStable/displacementCriterion)/(10 - tauT).
-            var lInter = lStable / displacementCriterion +
-                         (l10 - lStable / displacementCriterion) *
-                         (tau - tauT) / (10 - tauT);
-
-            return lInter;
+            return lStable / displacementCriterion +
+                   (l10 - lStable / displacementCriterion) *
+                   (tau - tauT) / (10 - tauT);
         }
     }
 }
