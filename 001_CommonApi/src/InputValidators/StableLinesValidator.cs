@@ -120,7 +120,7 @@ namespace CommonApi.InputValidators
       {
         // Circle area with radius (Od + 1) / 2. Od 1 gives radius 1 and area about 3.14, so Wt
         // must be at least -3.14.
-        RuleFor(input => input.SteelWallThickness + (((float)input.Diameter + 1.0) * 0.5f) * (((float)input.Diameter + 1.0) * 0.5f) * 3.141592653589793)
+        RuleFor(input => input.SteelWallThickness + (((float)input.Diameter + 1.0) * 0.5f) * (((float)input.Diameter + 1.0) * 0.5f) * Math.PI)
           .GreaterThanOrEqualTo(0)
           .When(input => ValidGenStabSoil(input.SoilType));
       });
