@@ -153,10 +153,7 @@ namespace lib.metOcean
             if (referenceAngleInDegrees - unboundedAngleInDegrees > 180)
                 unboundedAngleInDegrees += 360;
 
-            var relativeAngleInDegrees
-                = Math.Abs(unboundedAngleInDegrees - referenceAngleInDegrees);
-
-            return relativeAngleInDegrees;
+            return Math.Abs(unboundedAngleInDegrees - referenceAngleInDegrees);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
