@@ -221,8 +221,7 @@ namespace StableLinesLegacyIo
         {
             try
             {
-                double result = (double)x;
-                return result;
+                return (double)x;
             }
 
             catch (Exception)
@@ -235,8 +234,7 @@ namespace StableLinesLegacyIo
         {
             try
             {
-                double result = (double)x;
-                return result;
+                return (double)x;
             }
 
             catch (Exception)

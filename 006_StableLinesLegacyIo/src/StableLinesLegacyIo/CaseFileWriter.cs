@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using CommonApi;
 using StableLinesLegacyIo.Conversion;
 
@@ -35,8 +34,7 @@ namespace StableLinesLegacyIo
             output.AddRange(new string[] { "RESULTS" }); // This is a demerkator value
             AddResultsV17(cs, output);
 
-            string eol = Environment.NewLine;
-            string payload = string.Join(eol, output.Select(s => s.ToString()));
+            string payload = string.Join(Environment.NewLine, output);
             // Lines are joined without a trailing newline. Encoding.UTF8 writes a byte order mark.
             File.WriteAllText(fPath, payload, System.Text.Encoding.UTF8);
         }

@@ -18,7 +18,7 @@ namespace StableLinesLegacyIo.Conversion
             {
                 try
                 {
-                    var obj = JToken.Parse(strInput);
+                    JToken.Parse(strInput);
                     return true;
                 }
                 catch (JsonReaderException)

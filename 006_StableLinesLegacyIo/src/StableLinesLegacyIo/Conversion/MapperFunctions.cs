@@ -100,8 +100,7 @@ namespace StableLinesLegacyIo.Conversion
             switch (value)
             {
                 case StabilityCriterion.Prestabilized:
-                    string result = $"WA(Yd={yD})";
-                    return result;
+                    return $"WA(Yd={yD})";
 
                 case StabilityCriterion.Shields:
                     return "HPK";

@@ -17,8 +17,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 dynamic converted = value;
-                string result = MapperFunctions.MapBoolToYesNo(converted);
-                return result;
+                return MapperFunctions.MapBoolToYesNo(converted);
             }
 
             catch (RuntimeBinderException)
@@ -32,8 +31,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 dynamic converted = value;
-                string result = MapperFunctions.MapBoolToTrueFalse(converted);
-                return result;
+                return MapperFunctions.MapBoolToTrueFalse(converted);
             }
 
             catch (RuntimeBinderException)
@@ -50,8 +48,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 dynamic converted = value;
-                string result = MapperFunctions.MapCrossSectionInputOption(converted);
-                return result;
+                return MapperFunctions.MapCrossSectionInputOption(converted);
             }
 
             catch (RuntimeBinderException)
@@ -65,8 +62,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 dynamic converted = value;
-                string result = MapperFunctions.MapDesignConditionInputOption(converted);
-                return result;
+                return MapperFunctions.MapDesignConditionInputOption(converted);
             }
 
             catch (RuntimeBinderException)
@@ -80,8 +76,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 dynamic converted = value;
-                string result = MapperFunctions.MapSoilTypeInputOption(converted);
-                return result;
+                return MapperFunctions.MapSoilTypeInputOption(converted);
             }
 
             catch (RuntimeBinderException)
@@ -98,8 +93,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 dynamic converted = value;
-                string result = MapperFunctions.MapStabilityCriterionLegacy(converted);
-                return result;
+                return MapperFunctions.MapStabilityCriterionLegacy(converted);
             }
 
             catch (RuntimeBinderException)

@@ -41,8 +41,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                int? result = ParserFunctions.ToInt(conv, _cultureInfo);
-                return result;
+                return ParserFunctions.ToInt(conv, _cultureInfo);
             }
 
             catch (Exception)
@@ -56,8 +55,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                double? result = ParserFunctions.ToDouble(conv, _cultureInfo);
-                return result;
+                return ParserFunctions.ToDouble(conv, _cultureInfo);
             }
 
             catch (Exception)

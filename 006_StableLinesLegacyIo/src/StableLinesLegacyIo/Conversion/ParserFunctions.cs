@@ -11,38 +11,32 @@ namespace StableLinesLegacyIo.Conversion
     {
         public static CrossSection? ParseCrossSectionInputOption(string value)
         {
-            CrossSection? result = GenericEnumParser<CrossSection>(value);
-            return result;
+            return GenericEnumParser<CrossSection>(value);
         }
 
         public static StabilityCriterion? ParseStabilityCriterion(string value)
         {
-            StabilityCriterion? result = GenericEnumParser<StabilityCriterion>(value);
-            return result;
+            return GenericEnumParser<StabilityCriterion>(value);
         }
 
         public static SoilType? ParseSoilType(string value)
         {
-            SoilType? result = GenericEnumParser<SoilType>(value);
-            return result;
+            return GenericEnumParser<SoilType>(value);
         }
 
         public static DesignCondition? ParseDesignCondition(string value)
         {
-            DesignCondition? result = GenericEnumParser<DesignCondition>(value);
-            return result;
+            return GenericEnumParser<DesignCondition>(value);
         }
 
         public static CaseFileVersionEnum? ParseCaseFileVersion(string value)
         {
-            CaseFileVersionEnum? result = GenericEnumParser<CaseFileVersionEnum>(value);
-            return result;
+            return GenericEnumParser<CaseFileVersionEnum>(value);
         }
 
         public static StableLinesVersionEnum? ParseStableLinesVersion(string value)
         {
-            StableLinesVersionEnum? result = GenericEnumParser<StableLinesVersionEnum>(value);
-            return result;
+            return GenericEnumParser<StableLinesVersionEnum>(value);
         }
 
         /// <summary>

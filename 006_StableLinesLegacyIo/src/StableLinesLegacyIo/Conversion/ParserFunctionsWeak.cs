@@ -15,8 +15,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                bool? result = ParserFunctions.ToBoolExtended(conv);
-                return result;
+                return ParserFunctions.ToBoolExtended(conv);
             }
 
             catch (Exception)
@@ -34,8 +33,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                lib.enums.CrossSection? result = ParserFunctions.ParseCrossSectionInputOption(conv);
-                return result;
+                return ParserFunctions.ParseCrossSectionInputOption(conv);
             }
 
             catch (Exception)
@@ -49,8 +47,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                lib.enums.DesignCondition? result = ParserFunctions.ParseDesignCondition(conv);
-                return result;
+                return ParserFunctions.ParseDesignCondition(conv);
             }
 
             catch (Exception)
@@ -64,8 +61,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                lib.enums.SoilType? result = ParserFunctions.ParseSoilType(conv);
-                return result;
+                return ParserFunctions.ParseSoilType(conv);
             }
 
             catch (Exception)
@@ -79,8 +75,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                lib.enums.StabilityCriterion? result = ParserFunctions.ParseStabilityCriterion(conv);
-                return result;
+                return ParserFunctions.ParseStabilityCriterion(conv);
             }
 
             catch (Exception)
@@ -98,8 +93,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 var conv = value as string; // Null check
-                StableLinesVersionEnum? result = ParserFunctions.ParseStableLinesVersion(conv);
-                return result;
+                return ParserFunctions.ParseStableLinesVersion(conv);
             }
 
             catch (Exception)
@@ -113,8 +107,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                CaseFileVersionEnum? result = ParserFunctions.ParseCaseFileVersion(conv);
-                return result;
+                return ParserFunctions.ParseCaseFileVersion(conv);
             }
 
             catch (Exception)
@@ -139,8 +132,7 @@ namespace StableLinesLegacyIo.Conversion
             try
             {
                 string conv = (string)value;
-                T result = ParserFunctions.GenericEnumParser<T>(conv);
-                return result;
+                return ParserFunctions.GenericEnumParser<T>(conv);
             }
 
             catch (Exception)
