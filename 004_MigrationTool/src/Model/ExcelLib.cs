@@ -25,7 +25,7 @@ namespace MigrationTool.Model
                 {
                     // With no header row, sheet row 0 is DataTable row 0 and cells stay untyped,
                     // so callers index rows and columns by position.
-                    var dataSet = reader.AsDataSet(new ExcelDataSetConfiguration()
+                    return reader.AsDataSet(new ExcelDataSetConfiguration()
                     {
                         UseColumnDataType = false,
                         ConfigureDataTable = (_) => new ExcelDataTableConfiguration()
@@ -33,7 +33,6 @@ namespace MigrationTool.Model
                             UseHeaderRow = false
                         }
                     });
-                    return dataSet;
                 }
             }
         }
